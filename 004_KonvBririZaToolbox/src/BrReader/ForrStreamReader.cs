@@ -1,0 +1,9 @@
+namespace KonvBririZaToolbox.BrReader
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class ForrStreamReader
+    {
+    }
+}
