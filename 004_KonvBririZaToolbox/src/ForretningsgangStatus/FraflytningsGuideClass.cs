@@ -43,29 +43,29 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
             {
                 try
                 {
-                    var db = new BririZaDatabase(server: _server, database: _database, userName: _username,
+                    var db = new BririZaDatabase(server: _server, database: _database, username: _username,
                                                    password: _password, isIntegrated: _integrated);
-                    var forrStat = new ForrStat(overrideServerName: db.Server, database: db.Database,
-                                                userName: db.UserName, password: db.Password, isCopy:false);
+                    var forrStat = new ForrStat(server: db.Server, database: db.Database,
+                                                user: db.UserName, psw: db.Password);
 
                     if (data.FraflytningDato == null)
                     {
-                        infoMessages.AddError(errormsg: "Create Error fraflytningsdato skal udfyldes", errorsrc: "Lejer oprettelse",
-                            errorno: -1);
+                        infoMessages.AddError(title: "Create Error fraflytningsdato skal udfyldes", message: "Lejer oprettelse",
+                            messageint: -1);
                     }
                     else
                     {
                         // The copy is created with the day after the move-out date. A move-out on
                         // 31 March starts the guide record on 1 April. The value check above makes
                         // .Value safe here.
-                        var forretningsGangStatusId = forrStat.CreateFraflytGuideCopy(lejerid: data.LejerId,
-                           fraflytDato: data.FraflytningDato.Value.AddDays(1),
-                           brugerInit: data.BrugerInit);
+                        var forretningsGangStatusId = forrStat.CreateFraflytGuideCopy(lejerId: data.LejerId,
+                           indflytDato: data.FraflytningDato.Value.AddDays(1),
+                           bruger: data.BrugerInit, forrstatcopyfromid: null);
 
                         // The ForretningsgangStatus is loaded by the id that
                         // CreateFraflytGuideCopy returned. The steps below work on the copied
                         // record, never on the one it came from.
-                        var forrstat = new ForretningsgangStatus(server: db.Server, database: db.Database, userName: db.UserName, password: db.Password, createAlways: false);
+                        var forrstat = new ForretningsgangStatus(server: db.Server, database: db.Database, user: db.UserName, psw: db.Password);
                         forrstat.LoadById(forretningsGangStatusId);
                         // ResetFields runs before UpdateData so that the LejerL values UpdateData
                         // writes afterwards are not zeroed again.
@@ -92,8 +92,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                 }
                 catch (Exception ex)
                 {
-                    infoMessages.AddError(errormsg: "Create Error", errorsrc: WinApiHelper.FlattenException(ex),
-                        errorno: -1);
+                    infoMessages.AddError(title: "Create Error", message: WinApiHelper.FlattenException(ex),
+                        messageint: -1);
                 }
             }
 
@@ -113,9 +113,9 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
             {
                 try
                 {
-                    var db = new BririZaDatabase(server: _server, database: _database, userName: _username,
+                    var db = new BririZaDatabase(server: _server, database: _database, username: _username,
                                                    password: _password, isIntegrated: _integrated);
-                    var forrstat = new ForretningsgangStatus(server: db.Server, database: db.Database, userName: db.UserName, password: db.Password, createAlways: false);
+                    var forrstat = new ForretningsgangStatus(server: db.Server, database: db.Database, user: db.UserName, psw: db.Password);
                     forrstat.LoadById(forrStatId);
                     // This overload builds a BririZaDatabase with no arguments, not from the
                     // server and credentials given to the constructor.
@@ -128,8 +128,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                 }
                 catch (Exception ex)
                 {
-                    infoMessages.AddError(errormsg: "Create Error", errorsrc: WinApiHelper.FlattenException(ex),
-                        errorno: -1);
+                    infoMessages.AddError(title: "Create Error", message: WinApiHelper.FlattenException(ex),
+                        messageint: -1);
                 }
             }
 
@@ -196,7 +196,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
 
         private void UpdateData(BririZaDatabase db, ForretningsgangStatus forretningsgangStatus, Fraflytningsdata data, bool reset)
         {
-            var brReader = new BrReader.BrReader(databaseServer: db.Server, database: db.Database, dbUserName: db.UserName, dbPassword: db.Password, working: false);
+            var brReader = new BrReader.BrReader(server: db.Server, database: db.Database, user: db.UserName, psw: db.Password);
             // Index 0 is taken from the result, so LoadById must find the definition referenced by
             // ForrDefId. If the list is empty, an exception is thrown and the caller turns it into
             // an error message.
@@ -235,7 +235,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
 
         private void UpdateForrStatFromforrDef(BririZaDatabase db, ForretningsgangStatus forretningsgangStatus, DateTime? fraflytDato)
         {
-            var brReader = new BrReader.BrReader(databaseServer: db.Server, database: db.Database, dbUserName: db.UserName, dbPassword: db.Password, working: false);
+            var brReader = new BrReader.BrReader(server: db.Server, database: db.Database, user: db.UserName, psw: db.Password);
             var forrDef = brReader.LoadById(forretningsgangStatus.ForrDefId)[0];
             ChangeOrAddValue(forretningsgangStatus: forretningsgangStatus, brData: forrDef, mappeid: "LejerL", toName: "Brev1Nr", fromName: "Brev1BrevNr", fromDefault: "0", toType: Brconsts.BrTypeInteger);
             ChangeOrAddValue(forretningsgangStatus: forretningsgangStatus, brData: forrDef, mappeid: "LejerL", toName: "Brev2Nr", fromName: "Brev2BrevNr", fromDefault: "0", toType: Brconsts.BrTypeInteger);
@@ -289,17 +289,17 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
 
         private void RemoveForrstatValue(ForretningsgangStatus forretningsgangStatus, string mappeid, string field)
         {
-            forretningsgangStatus.RemoveValue(mappeid: mappeid, keyname: field);
+            forretningsgangStatus.RemoveValue(mappeId: mappeid, property: field);
         }
 
         private void ChangeForrstatValue(ForretningsgangStatus forretningsgangStatus, string mappeid, string field, string valuestr, Brconsts valuetype)
         {
             // ChangeValue returns false when the key is missing. In that case the value is added
             // with the given type, so the field exists after the call either way.
-            if (!forretningsgangStatus.ChangeValue(mappeid: mappeid, keyname: field, setvalue: valuestr, valuetype: valuetype))
+            if (!forretningsgangStatus.ChangeValue(mappeId: mappeid, property: field, value: valuestr, toType: valuetype))
             {
                 var item = new DataItem { PropName = field, PropType = (byte)valuetype, PropValue = valuestr };
-                forretningsgangStatus.AddValue(mappeId: mappeid, item: item);
+                forretningsgangStatus.AddValue(mappeId: mappeid, property: item);
             }
 
         }
@@ -307,10 +307,10 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
         {
             // This is the same as ChangeForrstatValue, but ChangeValue is called without a value
             // type. The type is used only when the item has to be added.
-            if (!forretningsgangStatus.ChangeValue(mappeid: mappeid, keyname: field, setvalue: valuestr))
+            if (!forretningsgangStatus.ChangeValue(mappeId: mappeid, property: field, value: valuestr))
             {
                 var item = new DataItem { PropName = field, PropType = (byte)valuetype, PropValue = valuestr };
-                forretningsgangStatus.AddValue(mappeId: mappeid, item: item);
+                forretningsgangStatus.AddValue(mappeId: mappeid, property: item);
             }
 
         }
@@ -351,7 +351,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
         {
             // brData.GetValue falls back to fromDefault when the definition lacks fromName. For
             // example, a missing Brev3BrevNr gives Brev3Nr the value "0".
-            if (!forretningsgangStatus.ChangeValue(mappeid: mappeid, keyname: toName, setvalue: brData.GetValue(fromName, fromDefault), valuetype: toType))
+            if (!forretningsgangStatus.ChangeValue(mappeId: mappeid, property: toName, value: brData.GetValue(fromName, fromDefault), toType: toType))
             {
                 var item = new DataItem { PropName = toName, PropType = (byte)toType, PropValue = brData.GetValue(fromName, fromDefault) };
                 // When a boolean field is added, the stored property type is swapped when it does
@@ -366,7 +366,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                     item.PropType = 8;
                 }
 
-                forretningsgangStatus.AddValue(mappeId: mappeid, item: item);
+                forretningsgangStatus.AddValue(mappeId: mappeid, property: item);
             }
         }
 

@@ -1,0 +1,33 @@
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace KonvToolbox
+{
+    public static class SerializerHelper
+    {
+        /// <summary>
+        /// The object as XML text with no declaration, ready for an nvarchar or xml column.
+        /// </summary>
+        public static string SaveToXmlString<T>(T data)
+        {
+            var serializer = new XmlSerializer(typeof(T));
+            using (var text = new StringWriter())
+            using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                serializer.Serialize(writer, data);
+                writer.Flush();
+                return text.ToString();
+            }
+        }
+
+        public static T LoadXmlString<T>(string xml)
+        {
+            var serializer = new XmlSerializer(typeof(T));
+            using (var reader = new StringReader(xml))
+            {
+                return (T)serializer.Deserialize(reader);
+            }
+        }
+    }
+}
