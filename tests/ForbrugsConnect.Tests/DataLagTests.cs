@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ForbrugsConnectDAL;
+using ForbrugsConnectDAL.Model;
+using ForbrugsConnectDbSetup;
+using KonvBririZaToolbox.Kode;
+using Xunit;
+
+namespace ForbrugsConnect.Tests
+{
+    public class DataLagTests
+    {
+        private static readonly DatabaseSettings Db;
+
+        static DataLagTests()
+        {
+            StandIn.Ensure();
+            Db = new DatabaseSettings(StandIn.DbId);
+        }
+
+        [Fact]
+        public void DbSetup_SenderSinePrecedurerTilDatabasen()
+        {
+            Assert.Contains("CREATE PROCEDURE [dbo].[" + DbName.EjendommeStoredProcedureName + "]", StandIn.Log());
+        }
+
+        [Fact]
+        public void Procedurer_MappesTilModellerneMedDeresTyper()
+        {
+            var ejendomme = Db.ExecuteStoredProcedure<EjendomModel>(DbName.EjendommeStoredProcedureName).ToList();
+            Assert.Equal(new[] { "Ahornparken", "Bøgely", "Cedergården" }, ejendomme.Select(e => e.EjendomNavn));
+            Assert.Equal(20, ejendomme[1].EjendomNr);
+
+            var regnskaber = Db.ExecuteStoredProcedure<RegnskabModel>(DbName.RegnskaberFraEjendomStoredProcedureName, Parametre(10)).ToList();
+            Assert.Equal(3, regnskaber.Count);
+            Assert.Equal(new DateTime(2025, 12, 31), regnskaber[0].RegnskabSlut);
+            Assert.Null(regnskaber[0].AfsluttetDato);
+            Assert.Equal(new DateTime(2025, 3, 1), regnskaber[1].AfsluttetDato);
+            Assert.Equal("I", regnskaber[0].KendeTegn);
+        }
+
+        [Fact]
+        public void Parametre_NaarFremMedDeresVaerdier()
+        {
+            Db.ExecuteStoredProcedure<RegnskabModel>(DbName.RegnskaberFraEjendomStoredProcedureName, Parametre(20)).ToList();
+            Assert.Contains("EXEC " + DbName.RegnskaberFraEjendomStoredProcedureName + Environment.NewLine + "    @selskabNr = 1" + Environment.NewLine + "    @ejendomNr = 20", StandIn.Log());
+        }
+
+        [Fact]
+        public void UkendtProcedure_GiverTomListe()
+        {
+            Assert.Empty(Db.ExecuteStoredProcedure<RegnskabModel>(DbName.RegnskaberFraEjendomStoredProcedureName, Parametre(30)));
+            Assert.Empty(Db.ExecuteStoredProcedure<EjendomModel>("spFindesIkke"));
+        }
+
+        [Fact]
+        public void SystemSettingsLoader_LaeserXmlFraDsSetting()
+        {
+            var settings = new SystemSettingsLoader(StandIn.DbId, "ForbrugsConnect").Load();
+            Assert.Equal(701, settings.NoteTypeBilled);
+            Assert.Equal("Vand", settings.RegnskabTyper[1].RegnskabTypeTekst);
+        }
+
+        [Fact]
+        public void Koder_LaesesFraKodeTabellen()
+        {
+            var koder = new Koder(Db.ValdafenDb.Connectionstring);
+            Assert.Equal(new[] { "Varme", "Vand", "El" }, koder.GetKoderByKodeTabel("REGNSKABTYPE").Select(k => k.KodeTekst));
+            Assert.Equal(1, koder.GetKoderByKodeId(501).TagNum);
+        }
+
+        private static List<KeyValuePair<string, object>> Parametre(int ejendomNr)
+        {
+            return new List<KeyValuePair<string, object>>
+            {
+                new KeyValuePair<string, object>("@selskabNr", 1),
+                new KeyValuePair<string, object>("@ejendomNr", ejendomNr),
+                new KeyValuePair<string, object>("@aarTilbage", 3),
+                new KeyValuePair<string, object>("@aktiveRegnskaber", true),
+                new KeyValuePair<string, object>("@afsluttetRegnskaber", true)
+            };
+        }
+    }
+}
