@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ForbrugsConnectDAL.DataContext;
 using DevExpress.XtraEditors;
 
 namespace ForbrugsConnect

@@ -1,11 +1,8 @@
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using ForbrugsConnect.DataSource;
 using ForbrugsConnectDAL.Model;
 using ForbrugsConnectDbSetup;
-using ForbrugsConnectLib;
 using KonvToolbox;
-using KonvToolbox.Admin;
 using KonvUiToolbox;
 using KonvBririZaToolbox;
 using System;
@@ -25,7 +22,7 @@ namespace ForbrugsConnect
   {
     /// <summary>
     /// Correction run for a chosen period with a user-picked due date. Unlike BtnHentData, it
-    /// passes forfaldsDato and skalSyncStreng: true to ExecuteFensaRex. Validation happens in order,
+    /// passes forfaldsDato and isKorrektion: true to ExecuteFensaRex. Validation happens in order,
     /// and each failed step returns before any data is fetched.
     /// </summary>
     private async void BtnKorrigerPeriode_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -50,7 +47,7 @@ namespace ForbrugsConnect
           // written to the captured local and read only after the await.
           await Task.Run(() =>
           {
-            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: forfaldsDato, afstemKorrektion: false, skalSyncStreng: true);
+            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: forfaldsDato, genIndlaesRegnskab: false, isKorrektion: true);
           });
           // Close the wait form before the refresh and the result dialogs so they are not hidden
           // behind it. The finally block closes it again for early returns and exceptions.
@@ -242,7 +239,7 @@ namespace ForbrugsConnect
           ShowWaitForm($"Forbrugsdata for {regnskab.SelskabNr}-{regnskab.EjendomNr} {regnskab.Navn} indlæses");
           await Task.Run(() =>
           {
-            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: null, afstemKorrektion: false, skalSyncStreng: false);
+            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: null, genIndlaesRegnskab: false, isKorrektion: false);
           });
           CloseWaitForm();
           RefreshRegnskaber(sender: sender, e: e);
@@ -361,7 +358,7 @@ namespace ForbrugsConnect
           ShowWaitForm($"Overfører aconto betalinger for {regnskab.SelskabNr}-{regnskab.EjendomNr} {regnskab.Navn} ");
           await Task.Run(() =>
           {
-            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: null, afstemKorrektion: false, skalSyncStreng: false);
+            isFensaRexExecuteSucces = FensaRex.ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato: null, genIndlaesRegnskab: false, isKorrektion: false);
           });
           CloseWaitForm();
           RefreshRegnskaber(sender: sender, e: e);

@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Tile;
+using ForbrugsConnectDAL.Model;
+using Xunit;
+
+namespace ForbrugsConnect.Tests
+{
+    /// <summary>
+    /// The program as its users start it (Program.Main with dbid and admin), against the SQL
+    /// Server stand-in, in the test's own display.
+    /// </summary>
+    public class ProgramTests
+    {
+        private static Form _main;
+
+        /// <summary>
+        /// Starts Program.Main once on its own UI thread and waits for the main window.
+        /// </summary>
+        internal static Form Main()
+        {
+            if (_main != null)
+                return _main;
+            StandIn.Ensure();
+            var program = Assembly.Load("ForbrugsConnect").GetType("ForbrugsConnect.Program");
+            var thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "dbid=" + StandIn.DbId, "admin" } })) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            for (var i = 0; i < 300 && _main == null; i++)
+            {
+                Thread.Sleep(100);
+                _main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ForbrugsConnectMain" && f.Visible);
+            }
+            Assert.NotNull(_main);
+            return _main;
+        }
+
+        internal static T Felt<T>(Form form, string navn)
+        {
+            return (T)form.GetType().GetField(navn, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        internal static T PaaUi<T>(Form form, Func<T> func)
+        {
+            return (T)form.Invoke(func);
+        }
+
+        /// <summary>
+        /// Reads the value on the UI thread until it fits, for at most ten seconds.
+        /// </summary>
+        internal static T Vent<T>(Form form, Func<T> func, Func<T, bool> fits)
+        {
+            var value = PaaUi(form, func);
+            for (var i = 0; i < 100 && !fits(value); i++)
+            {
+                Thread.Sleep(100);
+                value = PaaUi(form, func);
+            }
+            return value;
+        }
+
+        [Fact]
+        public void Hovedvinduet_ViserEjendommeOgRegnskaberForDenValgteEjendom()
+        {
+            var main = Main();
+            var ejendomme = Felt<GridControl>(main, "ejendomGridControl");
+            var tiles = Felt<TileView>(main, "tileViewLayout");
+
+            var navne = PaaUi(main, () => Enumerable.Range(0, ((ColumnView)ejendomme.MainView).RowCount)
+                .Select(h => ((EjendomModel)((ColumnView)ejendomme.MainView).GetRow(h)).EjendomNavn).ToList());
+            Assert.Equal(new[] { "Ahornparken", "Bøgely", "Cedergården" }, navne);
+
+            PaaUi(main, () => ((ColumnView)ejendomme.MainView).FocusedRowHandle = 1);
+            // The tiles reload on a timer once the focus has settled.
+            var regnskaber = Vent(main, () => Enumerable.Range(0, tiles.RowCount).Select(h => (RegnskabModel)tiles.GetRow(h)).ToList(), r => r.Any(m => m.EjendomNr == 20));
+            Assert.Equal(new[] { 201, 202 }, regnskaber.Select(r => r.AcRegnskabEjdId).OrderBy(i => i));
+            Assert.All(regnskaber, r => Assert.Equal(20, r.EjendomNr));
+        }
+    }
+}
