@@ -129,8 +129,31 @@ namespace DevExpress.Utils.Drawing
 
 namespace DevExpress.Utils.Svg
 {
+    /// <summary>
+    /// An SVG document; kept, not drawn. Resource files hold it as its bytes.
+    /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(SvgImageConverter))]
     public class SvgImage
     {
+        public SvgImage(byte[] data)
+        {
+            Data = data;
+        }
+
+        public byte[] Data { get; }
+    }
+
+    public class SvgImageConverter : System.ComponentModel.TypeConverter
+    {
+        public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(byte[]) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            return value is byte[] data ? new SvgImage(data) : base.ConvertFrom(context, culture, value);
+        }
     }
 }
 

@@ -12,7 +12,7 @@ namespace ForbrugsConnect.Tests
     /// </summary>
     public static class StandIn
     {
-        public const string DbId = "Test";
+        public const string DbId = "Tests";
         public static readonly string Root = FindRoot();
         public static readonly string LogFile = Path.Combine(Path.GetTempPath(), "forbrugsconnect-test-sql.log");
         private static readonly TcpListener Server;
