@@ -26,7 +26,7 @@ namespace ForbrugsConnect
 
  
 
-        public FensaRex()
+        static FensaRex()
         {
             ConfigureHttpClient();
         }
@@ -217,8 +217,8 @@ namespace ForbrugsConnect
             {
                 if (Program.Pars.ValueExists("server") && Program.Pars.ValueExists("protocol"))
                 {
-                    Program.UserSettings.FensaRexServer.Value = Program.Pars.Value("server");
-                    Program.UserSettings.Protocol.Value = Program.Pars.Value("protocol");
+                    Program.UserSettings.FensaRexServer = Program.Pars.Value("server");
+                    Program.UserSettings.Protocol = Program.Pars.Value("protocol");
                     Program.SettingsSerializer.SerializeSettings(Program.UserSettings, "UserSettings.xml");
                 }
                 else if (string.IsNullOrEmpty(Program.UserSettings.FensaRexServer?.Value) ||

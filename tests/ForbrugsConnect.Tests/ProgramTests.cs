@@ -28,7 +28,7 @@ namespace ForbrugsConnect.Tests
                 return _main;
             StandIn.Ensure();
             var program = Assembly.Load("ForbrugsConnect").GetType("ForbrugsConnect.Program");
-            var thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "dbid=" + StandIn.DbId, "admin" } })) { IsBackground = true };
+            var thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "dbid=" + StandIn.DbId, "admin", "server=" + StandIn.ServicesUrl.Substring(7), "protocol=http" } })) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             for (var i = 0; i < 300 && _main == null; i++)

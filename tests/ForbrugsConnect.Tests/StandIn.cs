@@ -4,6 +4,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 
+// The tests share one program, its settings and the stand-ins, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ForbrugsConnect.Tests
 {
     /// <summary>
@@ -15,14 +18,21 @@ namespace ForbrugsConnect.Tests
         public const string DbId = "Tests";
         public static readonly string Root = FindRoot();
         public static readonly string LogFile = Path.Combine(Path.GetTempPath(), "forbrugsconnect-test-sql.log");
+        public static readonly string ServicesLogFile = Path.Combine(Path.GetTempPath(), "forbrugsconnect-test-services.log");
+        public static readonly string ServicesUrl;
         private static readonly TcpListener Server;
 
         static StandIn()
         {
             File.Delete(LogFile);
+            File.Delete(ServicesLogFile);
             Server = SqlServerStandIn.Program.Start(0, Path.Combine(Root, "stubs", "SqlServer", "data.json"), LogFile);
             var port = ((IPEndPoint)Server.LocalEndpoint).Port;
-            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {DbId} {port}") { UseShellExecute = false }).WaitForExit();
+            // The HTTP stand-ins have the port the tests' App.config names.
+            const int servicesPort = 14341;
+            ServicesStandIn.Program.Start(servicesPort, Path.Combine(Root, "stubs", "Services", "services.json"), ServicesLogFile);
+            ServicesUrl = "http://127.0.0.1:" + servicesPort;
+            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {DbId} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
         }
 
         /// <summary>
@@ -35,6 +45,11 @@ namespace ForbrugsConnect.Tests
         public static string Log()
         {
             return File.Exists(LogFile) ? File.ReadAllText(LogFile) : "";
+        }
+
+        public static string ServicesLog()
+        {
+            return File.Exists(ServicesLogFile) ? File.ReadAllText(ServicesLogFile) : "";
         }
 
         private static string FindRoot()

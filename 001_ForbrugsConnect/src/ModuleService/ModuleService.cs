@@ -4,6 +4,7 @@ using KonvUiToolbox;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -18,7 +19,7 @@ namespace ForbrugsConnect.ModuleService
             try
             {
 
-                var baseUri = new Uri(string.Concat("https://modulelicenseservice.vendor.example", "/ProgramProperty/GetAllPropertiesByCode"));
+                var baseUri = new Uri(string.Concat(ConfigurationManager.AppSettings["ModuleServiceUrl"], "/ProgramProperty/GetAllPropertiesByCode"));
                 // ProgramCode is an int and so never null, so it is always sent, e.g.
                 // ?ProgramCode=80218.
                 var endpoint = baseUri.SetQueryParams(new { ProgramCode = programCode }, Flurl.NullValueHandling.Remove);

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using ForbrugsConnectDAL.Model;
+using KonvBririZaToolbox.Login;
+using Xunit;
+
+namespace ForbrugsConnect.Tests
+{
+    /// <summary>
+    /// The program's and the libraries' own calls of the HTTP servers, against their stand-in.
+    /// </summary>
+    public class TjenesteTests
+    {
+        [Fact]
+        public void FensaRex_KoersenNaarServerenMedRegnskabOgPeriode()
+        {
+            ProgramTests.Main();
+            var regnskab = new RegnskabModel { AcRegnskabEjdId = 101 };
+
+            Assert.True(FensaRex.ExecuteFensaRex(regnskab, "01-02-2025", "28-02-2025", null, true));
+
+            var log = StandIn.ServicesLog();
+            Assert.Contains("POST /ForbrugsConnect/Execute?databaseid=7", log);
+            Assert.Contains("\"AcRegnskabEjdId\":101,\"PeriodeFra\":\"2025-02-01T00:00:00\",\"PeriodeTil\":\"2025-02-28T00:00:00\"", log);
+        }
+
+        [Fact]
+        public async Task ModuleService_GiverKunProgrammetsLeverandoerer()
+        {
+            StandIn.Ensure();
+            var leverandoerer = await ModuleService.ModuleService.GetEndpoints();
+
+            Assert.Equal(new[] { "Ista", "Wisehome", "TES" }, leverandoerer.Select(l => l.Navn));
+            Assert.Equal("https://ista.example/forbrug/api", leverandoerer[0].Endpoint);
+        }
+
+        [Fact]
+        public void ModuleCaller_PluginLogLaesesTilbageOgErIkkeGyldig()
+        {
+            StandIn.Ensure();
+            ModuleCaller.Constants.SetWebsiteUrl(StandIn.ServicesUrl);
+
+            var logget = global::ModuleCaller.ModuleCaller.LogPluginLog("k", "c", "s", "1001", 3, "<rapport a=\"1\"/>", 2, "info", "sub");
+            var laest = global::ModuleCaller.ModuleCaller.GetPluginLog("k", "c", "s", "1001", DateTime.Today.AddDays(-1), DateTime.Today);
+
+            Assert.True(logget.Result);
+            var log = Assert.Single(laest);
+            Assert.Equal("<rapport a=\"1\"/>", log.Report);
+            Assert.Equal(3, log.PluginType);
+            Assert.False(log.Valid);
+            Assert.Null(global::ModuleCaller.ModuleCaller.GetPluginLog("", "", "", "1001", DateTime.Today, DateTime.Today));
+        }
+
+        [Fact]
+        public void Obtedex_LogInKunMedKendtBrugerOgAdgangskode()
+        {
+            StandIn.Ensure();
+            var server = new ObtedexServer(StandIn.DbId);
+
+            Assert.True(server.Login("42001", "anne", "Forbrug2025"));
+            Assert.False(server.Login("42001", "anne", "forkert"));
+            Assert.False(server.Login("42001", "", "Forbrug2025"));
+        }
+    }
+}
