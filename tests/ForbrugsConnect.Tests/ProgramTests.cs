@@ -24,9 +24,9 @@ namespace ForbrugsConnect.Tests
         /// </summary>
         internal static Form Main()
         {
+            StandIn.Ensure();
             if (_main != null)
                 return _main;
-            StandIn.Ensure();
             var program = Assembly.Load("ForbrugsConnect").GetType("ForbrugsConnect.Program");
             var thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "dbid=" + StandIn.DbId, "admin", "server=" + StandIn.ServicesUrl.Substring(7), "protocol=http" } })) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
@@ -37,6 +37,9 @@ namespace ForbrugsConnect.Tests
                 _main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ForbrugsConnectMain" && f.Visible);
             }
             Assert.NotNull(_main);
+            // The window lists the properties in its Load; wait until that has run.
+            var ejendomme = Felt<GridControl>(_main, "ejendomGridControl");
+            Vent(_main, () => ((ColumnView)ejendomme.MainView).RowCount, n => n > 0);
             return _main;
         }
 

@@ -32,11 +32,21 @@ namespace ForbrugsConnect.Tests
             const int servicesPort = 14341;
             ServicesStandIn.Program.Start(servicesPort, Path.Combine(Root, "stubs", "Services", "services.json"), ServicesLogFile);
             ServicesUrl = "http://127.0.0.1:" + servicesPort;
+            // Mono reads the program's settings from ForbrugsConnect.exe.config beside it: point them
+            // at the stand-ins, as the start does.
+            var config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ForbrugsConnect.exe.config");
+            var xml = System.Xml.Linq.XDocument.Load(config);
+            foreach (var setting in xml.Descendants("add"))
+                if ((string)setting.Attribute("key") == "ModuleServiceUrl")
+                    setting.SetAttributeValue("value", ServicesUrl);
+                else if ((string)setting.Attribute("key") == "LeverandoerLoginUrl")
+                    setting.SetAttributeValue("value", ServicesUrl + "/leverandoer/login");
+            xml.Save(config);
             Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {DbId} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
         }
 
         /// <summary>
-        /// Starts the stand-in if it isn't running yet.
+        /// Starts the stand-ins if they aren't running yet.
         /// </summary>
         public static void Ensure()
         {

@@ -12,10 +12,15 @@ namespace ForbrugsConnect.Tests
     /// </summary>
     public class TjenesteTests
     {
+        public TjenesteTests()
+        {
+            // The program runs first, as it does for its users, before any call reads settings.
+            ProgramTests.Main();
+        }
+
         [Fact]
         public void FensaRex_KoersenNaarServerenMedRegnskabOgPeriode()
         {
-            ProgramTests.Main();
             var regnskab = new RegnskabModel { AcRegnskabEjdId = 101 };
 
             Assert.True(FensaRex.ExecuteFensaRex(regnskab, "01-02-2025", "28-02-2025", null, true));
