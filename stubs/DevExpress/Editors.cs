@@ -231,6 +231,7 @@ namespace DevExpress.XtraEditors
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             };
             Box.TextChanged += (s, e) => { if (Box.SelectedIndex < 0) UserValue(Box.Text); };
+            Properties.Items.Changed += FillItems;
         }
 
         public RepositoryItemComboBox Properties => (RepositoryItemComboBox)PropertiesCore;
@@ -257,9 +258,9 @@ namespace DevExpress.XtraEditors
 
         private void FillItems()
         {
+            Box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
             if (Box.Items.Count == Properties.Items.Count && Properties.Items.All(Box.Items.Contains))
                 return;
-            Box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
             Box.Items.Clear();
             Box.Items.AddRange(Properties.Items.ToArray());
         }

@@ -80,8 +80,30 @@ namespace DevExpress.XtraEditors.Controls
     {
     }
 
+    /// <summary>
+    /// The items of a combo box; the editors showing them follow each change.
+    /// </summary>
     public class ComboBoxItemCollection : List<object>
     {
+        internal event Action Changed;
+
+        public new void Add(object item)
+        {
+            base.Add(item);
+            Changed?.Invoke();
+        }
+
+        public new void AddRange(IEnumerable<object> items)
+        {
+            base.AddRange(items);
+            Changed?.Invoke();
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            Changed?.Invoke();
+        }
     }
 
     public class CheckedListBoxItem
