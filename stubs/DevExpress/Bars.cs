@@ -243,7 +243,7 @@ namespace DevExpress.XtraBars
 
         protected override Control CreateLinkControl()
         {
-            var panel = new FlowLayoutPanel { AutoSize = true, Margin = new Padding(1) };
+            var panel = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, Margin = new Padding(1) };
             foreach (var item in Gallery.Groups.SelectMany(g => g.Items))
             {
                 var button = new Button { Text = item.Caption, AutoSize = true, FlatStyle = FlatStyle.Flat };
