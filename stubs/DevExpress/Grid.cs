@@ -540,7 +540,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (first == null)
                 return new List<GridColumn>();
             return TypeDescriptor.GetProperties(first).Cast<PropertyDescriptor>()
-                .Select((p, i) => new GridColumn { FieldName = p.Name, Caption = p.Name, View = null }).ToList();
+                .Select(p => new GridColumn { FieldName = p.Name }).ToList();
         }
 
         internal void ColumnsChanged()
