@@ -16,7 +16,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -75,7 +74,7 @@ namespace ServicesStandIn
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
                 body = reader.ReadToEnd();
             var path = "/" + request.Url.AbsolutePath.Trim('/');
-            var query = HttpUtility.ParseQueryString(request.Url.Query);
+            var query = Fields(request.Url.Query.TrimStart('?'));
             lock (_logFile)
                 File.AppendAllText(_logFile, $"{request.HttpMethod} {request.Url.PathAndQuery}{Environment.NewLine}{(body.Length > 0 ? body + Environment.NewLine : "")}");
 
@@ -96,6 +95,21 @@ namespace ServicesStandIn
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
+        }
+
+        /// <summary>
+        /// The fields of a query string or form body. (System.Web's parser isn't used: loading it
+        /// under Mono swaps the configuration system of the process the stand-in runs in.)
+        /// </summary>
+        private static NameValueCollection Fields(string text)
+        {
+            var fields = new NameValueCollection();
+            foreach (var pair in text.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var parts = pair.Split(new[] { '=' }, 2);
+                fields.Add(WebUtility.UrlDecode(parts[0]), parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : "");
+            }
+            return fields;
         }
 
         private (int, object) Answer(string method, string path, NameValueCollection query, string body, NameValueCollection headers)
@@ -119,7 +133,7 @@ namespace ServicesStandIn
                 case "GET /api/generelt/modulsikkerhed":
                     return (200, new { Modulsikkerhed = true });
                 case "POST /identityserverservice/connect/token":
-                    var form = HttpUtility.ParseQueryString(body);
+                    var form = Fields(body);
                     return form["grant_type"] == "password" && Known(form["username"], form["password"])
                         ? (200, (object)new { access_token = Guid.NewGuid().ToString("N"), token_type = "Bearer", expires_in = 3600 })
                         : (401, null);
@@ -140,7 +154,7 @@ namespace ServicesStandIn
                     return (200, _pluginLogs.Where(l => (string)l["CustomerNo"] == customerNo));
                 case "PUT /PluginLog/Post":
                     var log = JObject.Parse(body);
-                    log["Report"] = HttpUtility.UrlDecode((string)log["Report"] ?? "");
+                    log["Report"] = WebUtility.UrlDecode((string)log["Report"] ?? "");
                     // A licence server's stand-in never says a licence is valid.
                     log["Valid"] = false;
                     _pluginLogs.Add(log);

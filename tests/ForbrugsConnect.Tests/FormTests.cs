@@ -163,6 +163,46 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void LeverandoerLogin_AfvistGemmerIntetOgTokenGemmesSomAdgangskode()
+        {
+            var main = ProgramTests.Main();
+            Klik(main, "btnLeverandoer");
+            var leverandoerer = Vindue<LeverandoerForm>();
+            leverandoerer.BeginInvoke((Action)(() => Felt<BarItem>(leverandoerer, "btnOpretLeverandoer").PerformClick()));
+            var form = Vindue<AddLeverandoerForm>();
+            var navn = Felt<ComboBoxEdit>(form, "cmbLeverandoerNavn");
+            ProgramTests.Vent(main, () => navn.Properties.Items.Count, n => n == 3);
+            PaaUi(main, () => navn.SelectedItem = "TES");
+            var start = StandIn.Log().Length;
+
+            LoginForm LogInd(string adgangskode)
+            {
+                Tryk(main, form, "btnOpretLeverandor");
+                var login = Vindue<LoginForm>();
+                PaaUi(main, () =>
+                {
+                    Felt<TextEdit>(login, "txtBrugernavn").EditValue = "anne";
+                    Felt<TextEdit>(login, "txtAdgangskode").EditValue = adgangskode;
+                });
+                Tryk(main, login, "btnLogInd");
+                Assert.True(LukBesked());
+                return login;
+            }
+
+            var afvist = LogInd("forkert");
+            PaaUi(main, afvist.Close);
+            ProgramTests.Vent(main, () => afvist.Visible, synlig => !synlig);
+            Assert.DoesNotContain("INSERT INTO [dbo].[DSForbrugLeverandoer]", NyLog(start));
+
+            LogInd("Forbrug2025");
+            var log = NyLog(start);
+            Assert.Contains("INSERT INTO [dbo].[DSForbrugLeverandoer]", log);
+            Assert.Contains("    @KendeTegn = T", log);
+            Assert.Matches("Password>(<!\\[CDATA\\[)?[0-9a-f]{32}", log);
+            PaaUi(main, leverandoerer.Close);
+        }
+
+        [Fact]
         public void Udgift_GemmesMedSineVaerdierOgEnAndenPrimaerAfvises()
         {
             var main = ProgramTests.Main();
