@@ -382,7 +382,7 @@ namespace DevExpress.XtraEditors
         {
             FillItems();
             var row = LookUp.RowOf(value);
-            _box.SelectedIndex = row == null ? -1 : _box.Items.Cast<Row>().ToList().FindIndex(r => r.Data == row);
+            _box.SelectedIndex = row == null ? -1 : _box.Items.Cast<Row>().ToList().FindIndex(r => Equals(r.Data, row));
         }
 
         protected override string InnerText()
