@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using KonvBririZaToolbox.Db;
+using KonvBririZaToolbox.ForretningsgangStatus;
 using KonvBririZaToolbox.Note;
 using KonvBririZaToolbox.Sikkerhed;
 using Xunit;
@@ -50,6 +53,31 @@ namespace ForbrugsConnect.Tests
             var bruger = new Bruger(Db.Connectionstring);
             Assert.True(bruger.FindesBrugerIValdafen("ANNE"));
             Assert.False(bruger.FindesBrugerIValdafen("UKENDT"));
+        }
+
+        [Fact]
+        public void Indflytningsguide_GemmerKopienMedIndflytterensVaerdierOgKraeverEnTomgangslejer()
+        {
+            var guide = new IndflytningsGuideClass(Db.Server, Db.Database, Db.UserName, Db.Password, false);
+            Indflytningsdata Data(int lejemaalNr) => new Indflytningsdata { SelskabNr = 1, EjendomNr = 10, LejemaalNr = lejemaalNr, IndflytJur1Navn1 = "Karen Holm", BrugerInit = "ANNE", BogforFraflytterDato = new DateTime(2026, 2, 1) };
+            var start = StandIn.Log().Length;
+
+            Assert.True(guide.StartGuide(Data(5)).HasError());
+            Assert.DoesNotContain("update ForrStat", StandIn.Log().Substring(start));
+
+            var beskeder = guide.StartGuide(Data(4));
+
+            Assert.False(beskeder.HasError(), beskeder.FirstOrDefault()?.Message);
+            var log = StandIn.Log().Substring(start);
+            Assert.Contains("where lejerid = 5001", log);
+            var hex = Regex.Match(log, "ForrStatID = 9001\\s+@bytes = 0x([0-9A-F]+)").Groups[1].Value;
+            var arkiv = new ForretningsgangStatus(Db.Connectionstring);
+            arkiv.LoadFromStream(new MemoryStream(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray()));
+            Assert.Equal("Karen Holm", arkiv.GetProperty("LejerL", "IndflytJur1Navn1").PropValue);
+            Assert.Equal(0, arkiv.GetProperty("LejerL", "LejerAdresseID").PropValue);
+            Assert.Equal(3, arkiv.GetProperty("LejerL", "Brev1Nr").PropValue);
+            Assert.Equal(false, arkiv.GetProperty("Fase1", "Done").PropValue);
+            Assert.Null(arkiv.GetProperty("Fase1", "DoneUserInit"));
         }
 
         [Fact]

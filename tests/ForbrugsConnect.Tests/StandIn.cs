@@ -42,7 +42,9 @@ namespace ForbrugsConnect.Tests
                 else if ((string)setting.Attribute("key") == "LeverandoerLoginUrl")
                     setting.SetAttributeValue("value", ServicesUrl + "/leverandoer/login");
             xml.Save(config);
-            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {DbId} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
+            // The BririZa toolbox's own default dbid (Drift), which the move-in guide opens, too.
+            foreach (var dbid in new[] { DbId, "Drift" })
+                Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {dbid} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
         }
 
         /// <summary>
