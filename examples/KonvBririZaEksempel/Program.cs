@@ -39,6 +39,10 @@ namespace KonvBririZaEksempel
             foreach (var besked in beskeder)
                 Console.WriteLine($"Indflytningsguide: {besked.InfoType} {besked.Title} {besked.Message} (forrstat {besked.MessageInt})");
 
+            var fraflytning = new FraflytningsGuideClass(db.Server, db.Database, db.UserName, db.Password, db.Integrated);
+            foreach (var besked in fraflytning.StartGuide(new Fraflytningsdata { LejerId = 4006, FraflytningDato = new DateTime(2026, 3, 31), BrugerInit = "ANNE" }))
+                Console.WriteLine($"Fraflytningsguide: {besked.InfoType} {besked.Title} {besked.Message} (forrstat {besked.MessageInt})");
+
             Console.WriteLine($"Licens {service.ServiceNr}-{service.Debitor} gyldig: {db.ValidateModuleInfo(service.ServiceNr + "-" + service.Debitor)}");
             Console.WriteLine($"Beløb og dato: {StringHelper.ToBoligBelobString(5765.75)} {StringHelper.ToBoligDatoString(new DateTime(2026, 2, 1))}");
         }

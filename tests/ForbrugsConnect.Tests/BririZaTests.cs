@@ -70,14 +70,45 @@ namespace ForbrugsConnect.Tests
             Assert.False(beskeder.HasError(), beskeder.FirstOrDefault()?.Message);
             var log = StandIn.Log().Substring(start);
             Assert.Contains("where lejerid = 5001", log);
-            var hex = Regex.Match(log, "ForrStatID = 9001\\s+@bytes = 0x([0-9A-F]+)").Groups[1].Value;
-            var arkiv = new ForretningsgangStatus(Db.Connectionstring);
-            arkiv.LoadFromStream(new MemoryStream(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray()));
+            var arkiv = GemtArkiv(log, 9001);
             Assert.Equal("Karen Holm", arkiv.GetProperty("LejerL", "IndflytJur1Navn1").PropValue);
             Assert.Equal(0, arkiv.GetProperty("LejerL", "LejerAdresseID").PropValue);
             Assert.Equal(3, arkiv.GetProperty("LejerL", "Brev1Nr").PropValue);
             Assert.Equal(false, arkiv.GetProperty("Fase1", "Done").PropValue);
             Assert.Null(arkiv.GetProperty("Fase1", "DoneUserInit"));
+        }
+
+        [Fact]
+        public void Fraflytningsguide_GemmerKopienMedDefinitionensBreveOgKraeverEnFraflytningsdato()
+        {
+            var guide = new FraflytningsGuideClass(Db.Server, Db.Database, Db.UserName, Db.Password, false);
+            var start = StandIn.Log().Length;
+
+            Assert.True(guide.StartGuide(new Fraflytningsdata { LejerId = 4006, BrugerInit = "ANNE" }).HasError());
+            Assert.DoesNotContain("ForrStat", StandIn.Log().Substring(start));
+
+            var beskeder = guide.StartGuide(new Fraflytningsdata { LejerId = 4006, FraflytningDato = new DateTime(2026, 3, 31), BrugerInit = "ANNE" });
+
+            Assert.False(beskeder.HasError(), beskeder.FirstOrDefault()?.Message);
+            var log = StandIn.Log().Substring(start);
+            Assert.Contains("@FraflytFrigorDato = 2026-03-31", log);
+            var arkiv = GemtArkiv(log, 9002);
+            Assert.Equal("", arkiv.GetProperty("LejerL", "FraflytJur1Navn1").PropValue);
+            Assert.Null(arkiv.GetProperty("LejerL", "GemData"));
+            Assert.Equal(5, arkiv.GetProperty("LejerL", "Brev1Nr").PropValue);
+            Assert.Equal(7, arkiv.GetProperty("LejerL", "BrevOpsigelseNr").PropValue);
+            Assert.Equal(false, arkiv.GetProperty("Fase1", "Done").PropValue);
+        }
+
+        /// <summary>
+        /// The archive a guide saved, read back from the bytes the stand-in logged.
+        /// </summary>
+        private static ForretningsgangStatus GemtArkiv(string log, int forrStatId)
+        {
+            var hex = Regex.Match(log, $"ForrStatID = {forrStatId}\\s+@bytes = 0x([0-9A-F]+)").Groups[1].Value;
+            var arkiv = new ForretningsgangStatus(Db.Connectionstring);
+            arkiv.LoadFromStream(new MemoryStream(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray()));
+            return arkiv;
         }
 
         [Fact]
