@@ -191,7 +191,8 @@ namespace ForbrugsConnect.Tests
 
             var afvist = LogInd("forkert");
             PaaUi(main, afvist.Close);
-            ProgramTests.Vent(main, () => afvist.Visible, synlig => !synlig);
+            // The button can be pressed again once the modal login has given the form back.
+            ProgramTests.Vent(main, () => Felt<SimpleButton>(form, "btnOpretLeverandor").CanSelect, kan => kan);
             Assert.DoesNotContain("INSERT INTO [dbo].[DSForbrugLeverandoer]", NyLog(start));
 
             LogInd("Forbrug2025");

@@ -44,17 +44,35 @@ namespace ForbrugsConnect.Tests
         public void ModuleCaller_PluginLogLaesesTilbageOgErIkkeGyldig()
         {
             StandIn.Ensure();
-            ModuleCaller.Constants.SetWebsiteUrl(StandIn.ServicesUrl);
+            // ModuleCaller encodes with System.Web's HttpUtility, which under Mono swaps the
+            // settings of a test's AppDomain for an empty web configuration: its calls run in a
+            // domain of their own, so the program's settings stay readable for the other tests.
+            var domain = AppDomain.CreateDomain("ModuleCaller", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("url", StandIn.ServicesUrl);
+                domain.DoCallBack(PluginLog);
+                Assert.Equal("True|1|<rapport a=\"1\"/>|3|False|True", (string)domain.GetData("svar"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
+        /// Posts a plugin log and reads it back; the answers go back as "svar" of the domain.
+        /// </summary>
+        private static void PluginLog()
+        {
+            var domain = AppDomain.CurrentDomain;
+            ModuleCaller.Constants.SetWebsiteUrl((string)domain.GetData("url"));
 
             var logget = global::ModuleCaller.ModuleCaller.LogPluginLog("k", "c", "s", "1001", 3, "<rapport a=\"1\"/>", 2, "info", "sub");
             var laest = global::ModuleCaller.ModuleCaller.GetPluginLog("k", "c", "s", "1001", DateTime.Today.AddDays(-1), DateTime.Today);
 
-            Assert.True(logget.Result);
-            var log = Assert.Single(laest);
-            Assert.Equal("<rapport a=\"1\"/>", log.Report);
-            Assert.Equal(3, log.PluginType);
-            Assert.False(log.Valid);
-            Assert.Null(global::ModuleCaller.ModuleCaller.GetPluginLog("", "", "", "1001", DateTime.Today, DateTime.Today));
+            var log = laest.First();
+            domain.SetData("svar", string.Join("|", logget.Result, laest.Count, log.Report, log.PluginType, log.Valid, global::ModuleCaller.ModuleCaller.GetPluginLog("", "", "", "1001", DateTime.Today, DateTime.Today) == null));
         }
 
         [Fact]
