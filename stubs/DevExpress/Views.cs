@@ -219,7 +219,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= _shown.Count)
                 return;
             var column = _shown[e.ColumnIndex];
-            if (!(column.ColumnEdit is RepositoryItemLookUpEdit) && !(e.Value is bool) && e.Value != null)
+            if (column.ColumnEdit is RepositoryItemLookUpEdit lookUp)
+            {
+                if (lookUp.RowOf(e.Value) is object row)
+                {
+                    e.Value = lookUp.DisplayOf(row);
+                    e.FormattingApplied = true;
+                }
+            }
+            else if (!(e.Value is bool) && e.Value != null)
             {
                 e.Value = column.DisplayFormat.Format(e.Value);
                 e.FormattingApplied = true;
