@@ -27,7 +27,8 @@ namespace ForbrugsConnect.Tests
         }
 
         /// <summary>
-        /// Clicks a ribbon button of the main window without waiting, since it may open a dialog.
+        /// Clicks a ribbon button of the main window, or of a window it opened, without waiting,
+        /// since it may open a dialog.
         /// </summary>
         private static void Klik(Form main, string knap)
         {
@@ -168,7 +169,7 @@ namespace ForbrugsConnect.Tests
             var main = ProgramTests.Main();
             Klik(main, "btnLeverandoer");
             var leverandoerer = Vindue<LeverandoerForm>();
-            leverandoerer.BeginInvoke((Action)(() => Felt<BarItem>(leverandoerer, "btnOpretLeverandoer").PerformClick()));
+            Klik(leverandoerer, "btnOpretLeverandoer");
             var form = Vindue<AddLeverandoerForm>();
             var navn = Felt<ComboBoxEdit>(form, "cmbLeverandoerNavn");
             ProgramTests.Vent(main, () => navn.Properties.Items.Count, n => n == 3);
