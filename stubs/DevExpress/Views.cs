@@ -219,17 +219,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= _shown.Count)
                 return;
             var column = _shown[e.ColumnIndex];
-            if (column.ColumnEdit is RepositoryItemLookUpEdit lookUp)
+            if (!(e.Value is bool) && e.Value != null)
             {
-                if (lookUp.RowOf(e.Value) is object row)
-                {
-                    e.Value = lookUp.DisplayOf(row);
-                    e.FormattingApplied = true;
-                }
-            }
-            else if (!(e.Value is bool) && e.Value != null)
-            {
-                e.Value = column.DisplayFormat.Format(e.Value);
+                e.Value = GetRowCellDisplayText(e.RowIndex, column);
                 e.FormattingApplied = true;
             }
             var appearance = new AppearanceObject();
