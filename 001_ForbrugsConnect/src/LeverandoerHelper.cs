@@ -6,13 +6,13 @@ namespace ForbrugsConnect
 {
     /// <summary>
     /// The supplier kinds by their letter (KendeTegn): I = Ista (IW), W = Wisehome (WEB),
-    /// E = E-MOK, T = TES, P = Proud, K = KS.
+    /// E = E-MOK, T = TES (Techem), P = Proud (Palle), K = KS.
     /// </summary>
     public static class LeverandoerHelper
     {
         private static readonly (string Navn, string KendeTegn)[] Leverandoerer =
         {
-            ("ista", "I"), ("wisehome", "W"), ("emok", "E"), ("e-mok", "E"), ("tes", "T"), ("proud", "P"), ("ks", "K")
+            ("ista", "I"), ("wisehome", "W"), ("emok", "E"), ("e-mok", "E"), ("tes", "T"), ("techem", "T"), ("proud", "P"), ("palle", "P"), ("ks", "K")
         };
 
         /// <summary>

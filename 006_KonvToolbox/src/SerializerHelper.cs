@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -21,12 +22,24 @@ namespace KonvToolbox
             }
         }
 
+        /// <summary>
+        /// The object read from XML text; default when the text is empty or can't be read.
+        /// </summary>
         public static T LoadXmlString<T>(string xml)
         {
+            if (string.IsNullOrEmpty(xml))
+                return default(T);
             var serializer = new XmlSerializer(typeof(T));
             using (var reader = new StringReader(xml))
             {
-                return (T)serializer.Deserialize(reader);
+                try
+                {
+                    return (T)serializer.Deserialize(reader);
+                }
+                catch (InvalidOperationException)
+                {
+                    return default(T);
+                }
             }
         }
     }

@@ -149,6 +149,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected override void Render()
         {
             _rendering = true;
+            // Mono's DataGridView, editing on enter, starts an editor on the first cell before its
+            // value is added and later writes that empty editor back: it edits nothing until the
+            // rows stand.
+            _grid.EditMode = DataGridViewEditMode.EditProgrammatically;
             try
             {
                 _grid.Rows.Clear();
@@ -172,6 +176,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             finally
             {
+                _grid.EditMode = DataGridViewEditMode.EditOnEnter;
                 _rendering = false;
             }
         }
@@ -314,6 +319,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
             public object Value { get; }
             public string Text { get; }
+
+            // Mono's combo box cell lists its items by ToString, whatever its DisplayMember.
+            public override string ToString()
+            {
+                return Text;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,6 +9,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Tile;
 using ForbrugsConnectDAL.Model;
 using ForbrugsConnectDAL.Model.CostTypes.Ista;
@@ -44,20 +46,58 @@ namespace ForbrugsConnect.Tests
                     return form;
                 Thread.Sleep(100);
             }
-            throw new TimeoutException(typeof(T).Name);
+            throw new TimeoutException(typeof(T).Name + ": " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-") + f.Text)));
         }
 
         /// <summary>
-        /// Waits for a message box to open and closes it; false when none opened.
+        /// Double-clicks the focused row of a view without waiting, since it may open a dialog.
         /// </summary>
-        private static bool LukBesked()
+        private static void DobbeltKlik(Form main, ColumnView view)
+        {
+            var raise = typeof(ColumnView).GetMethod("RaiseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            main.BeginInvoke((Action)(() => raise.Invoke(view, null)));
+        }
+
+        /// <summary>
+        /// Focuses the first property and then its account's tile.
+        /// </summary>
+        private static TileView FokuserRegnskab(Form main, int acRegnskabEjdId)
+        {
+            var ejendomme = ProgramTests.Felt<GridControl>(main, "ejendomGridControl");
+            var tiles = ProgramTests.Felt<TileView>(main, "tileViewLayout");
+            PaaUi(main, () => ((ColumnView)ejendomme.MainView).FocusedRowHandle = 0);
+            var handle = ProgramTests.Vent(main, () => Enumerable.Range(0, tiles.RowCount).FirstOrDefault(h => ((RegnskabModel)tiles.GetRow(h)).AcRegnskabEjdId == acRegnskabEjdId), h => ((RegnskabModel)tiles.GetRow(h))?.AcRegnskabEjdId == acRegnskabEjdId);
+            PaaUi(main, () => tiles.FocusedRowHandle = handle);
+            return tiles;
+        }
+
+        /// <summary>
+        /// Answers the open save dialog with a file name, as the user types it and presses Save.
+        /// </summary>
+        private static void GemSom(Form main, string fil)
+        {
+            ComboBox FilNavn() => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Control>())
+                .SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith(".xlsx"));
+            var navn = ProgramTests.Vent(main, FilNavn, c => c != null);
+            PaaUi(main, () =>
+            {
+                navn.Text = fil;
+                ((Button)navn.FindForm().AcceptButton).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Waits for a message box to open and closes it, or presses its button of that text;
+        /// false when none opened.
+        /// </summary>
+        private static bool LukBesked(string knap = null)
         {
             for (var i = 0; i < 50; i++)
             {
                 var besked = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("MessageBox"));
                 if (besked != null)
                 {
-                    besked.Invoke((Action)besked.Close);
+                    besked.Invoke(knap == null ? (Action)besked.Close : besked.Controls.OfType<Button>().First(b => b.Text == knap).PerformClick);
                     return true;
                 }
                 Thread.Sleep(100);
@@ -84,14 +124,36 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void AktiverForbrugssted_SenderHvertStedsReferenceMedRegnskabetsLeverandoer()
+        {
+            var main = ProgramTests.Main();
+            FokuserRegnskab(main, 101);
+            Klik(main, "BtnAktiverForbrugsSted");
+            var form = Vindue<AktiverForbrugSted>();
+            var steder = Felt<GridView>(form, "gridViewForbrugsSted");
+            ProgramTests.Vent(main, () => steder.RowCount, n => n == 3);
+            var start = StandIn.Log().Length;
+
+            foreach (var handle in new[] { 1, 2 })
+            {
+                PaaUi(main, () => steder.FocusedRowHandle = handle);
+                DobbeltKlik(main, steder);
+                Assert.True(LukBesked("Yes"));
+                Assert.True(LukBesked());
+            }
+
+            var n = Environment.NewLine;
+            var log = NyLog(start);
+            Assert.Contains($"    @LejerEksternReferenceId = 9002{n}    @DSForbrugLeverandoerId = 1", log);
+            Assert.Contains($"    @LejerEksternReferenceId = 9003{n}    @DSForbrugLeverandoerId = 1", log);
+            PaaUi(main, form.Close);
+        }
+
+        [Fact]
         public void AktiverRegnskab_BinderRegnskabetTilLeverandoerenOgGenindlaeserFliserne()
         {
             var main = ProgramTests.Main();
-            var ejendomme = ProgramTests.Felt<GridControl>(main, "ejendomGridControl");
-            var tiles = ProgramTests.Felt<TileView>(main, "tileViewLayout");
-            PaaUi(main, () => ((ColumnView)ejendomme.MainView).FocusedRowHandle = 0);
-            var handle = ProgramTests.Vent(main, () => Enumerable.Range(0, tiles.RowCount).FirstOrDefault(h => ((RegnskabModel)tiles.GetRow(h)).AcRegnskabEjdId == 101), h => ((RegnskabModel)tiles.GetRow(h))?.AcRegnskabEjdId == 101);
-            PaaUi(main, () => tiles.FocusedRowHandle = handle);
+            FokuserRegnskab(main, 101);
             var start = StandIn.Log().Length;
 
             Klik(main, "btnAktiverRegnskab");
@@ -164,7 +226,59 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
-        public void LeverandoerLogin_AfvistGemmerIntetOgTokenGemmesSomAdgangskode()
+        public void Leverandoer_RedigeresMedSineVaerdierOgTokenHentesGennemLogin()
+        {
+            var main = ProgramTests.Main();
+            Klik(main, "btnLeverandoer");
+            var leverandoerer = Vindue<LeverandoerForm>();
+            var liste = Felt<GridView>(leverandoerer, "grdViewLeverandoer");
+            ProgramTests.Vent(main, () => liste.RowCount, n => n == 3);
+            var start = StandIn.Log().Length;
+
+            EditLeverandoerForm Rediger(int handle)
+            {
+                PaaUi(main, () => liste.FocusedRowHandle = handle);
+                Klik(leverandoerer, "btnRediger");
+                return Vindue<EditLeverandoerForm>();
+            }
+
+            var form = Rediger(0);
+            var noegle = Felt<TextEdit>(form, "txtNogleWH");
+            Assert.Equal("ista-7731", (string)form.Invoke((Func<string>)(() => noegle.Text)));
+            PaaUi(main, () =>
+            {
+                noegle.EditValue = "ista-8800";
+                Felt<CheckEdit>(form, "chkSendTelefonNumre").Checked = true;
+            });
+            Tryk(main, form, "btnGemLeverandoer");
+            Assert.True(LukBesked("OK"));
+            var n = Environment.NewLine;
+            var log = NyLog(start);
+            Assert.Contains($"    @Id = 1{n}    @Navn = Ista{n}    @Endpoint = https://ista.example/api{n}    @KendeTegn = I{n}", log);
+            Assert.Contains("<Nogle><![CDATA[ista-8800]]></Nogle><Password><![CDATA[Varme2025]]></Password><BoligTyper>601,603</BoligTyper>", log);
+            Assert.Contains("    @SendTelefonNumreNJ = J", log);
+
+            // The edit form is shared; it opens again once it has closed.
+            ProgramTests.Vent(main, () => form.Visible, synlig => !synlig);
+            start = StandIn.Log().Length;
+            form = Rediger(2);
+            Tryk(main, form, "BtnGetToken");
+            var login = Vindue<LoginForm>();
+            PaaUi(main, () =>
+            {
+                Felt<TextEdit>(login, "txtBrugernavn").EditValue = "anne";
+                Felt<TextEdit>(login, "txtAdgangskode").EditValue = "Forbrug2025";
+            });
+            Tryk(main, login, "btnLogInd");
+            log = ProgramTests.Vent(main, () => NyLog(start), l => l.Contains("UPDATE DSForbrugLeverandoer"));
+            Assert.Contains($"    @Id = 3{n}    @Navn = Techem{n}    @Endpoint = https://techem.example/api{n}    @KendeTegn = T{n}", log);
+            Assert.Matches("Password><!\\[CDATA\\[[0-9a-f]{32}", log);
+            Assert.True(LukBesked("OK"));
+            PaaUi(main, leverandoerer.Close);
+        }
+
+        [Fact]
+        public void LeverandoerLogin_TechemLoggerIndAfvistGemmerIntetOgTokenGemmesSomAdgangskode()
         {
             var main = ProgramTests.Main();
             Klik(main, "btnLeverandoer");
@@ -173,7 +287,9 @@ namespace ForbrugsConnect.Tests
             var form = Vindue<AddLeverandoerForm>();
             var navn = Felt<ComboBoxEdit>(form, "cmbLeverandoerNavn");
             ProgramTests.Vent(main, () => navn.Properties.Items.Count, n => n == 3);
-            PaaUi(main, () => navn.SelectedItem = "TES");
+            PaaUi(main, () => navn.SelectedItem = "Techem");
+            // A supplier that logs in gets no key or password typed, and its button says so.
+            Assert.Equal("Login False", ProgramTests.PaaUi(main, () => $"{Felt<SimpleButton>(form, "btnOpretLeverandor").Text} {Felt<TextEdit>(form, "txtPassword").Enabled}"));
             var start = StandIn.Log().Length;
 
             LoginForm LogInd(string adgangskode)
@@ -186,7 +302,7 @@ namespace ForbrugsConnect.Tests
                     Felt<TextEdit>(login, "txtAdgangskode").EditValue = adgangskode;
                 });
                 Tryk(main, login, "btnLogInd");
-                Assert.True(LukBesked());
+                Assert.True(LukBesked("OK"));
                 return login;
             }
 
@@ -202,6 +318,50 @@ namespace ForbrugsConnect.Tests
             Assert.Contains("    @KendeTegn = T", log);
             Assert.Matches("Password>(<!\\[CDATA\\[)?[0-9a-f]{32}", log);
             PaaUi(main, leverandoerer.Close);
+        }
+
+        [Fact]
+        public void Regnskab_TilExcelSkriverVinduetsRaekker()
+        {
+            var main = ProgramTests.Main();
+            DobbeltKlik(main, FokuserRegnskab(main, 101));
+            var form = Vindue<RegnskabForm>();
+            var linjer = Felt<GridView>(form, "gridViewLejerForbrug");
+            var raekker = ProgramTests.Vent(main, () => Enumerable.Range(0, linjer.RowCount).Select(h => (RegnskabInfo)linjer.GetRow(h)).ToList(), r => r.Count > 0);
+            var fil = Path.Combine(Path.GetTempPath(), "forbrugsconnect-test-eksport.xlsx");
+            File.Delete(fil);
+
+            Klik(form, "BtnExportTilExcel");
+            GemSom(main, fil);
+            // The program then opens the file; with no spreadsheet program here it says so.
+            LukBesked();
+            var ark = MiniExcelLibs.MiniExcel.Query(fil, true).Cast<IDictionary<string, object>>().ToList();
+            Assert.Equal(3, raekker.Count);
+            Assert.Equal(raekker.Select(r => $"{r.LejemaalNr} {r.PeriodeFra:d} {r.BelobAfregning:0.00} {r.Status}"),
+                ark.Select(a => $"{a["LejemaalNr"]} {a["PeriodeFra"]:d} {Convert.ToDecimal(a["BelobAfregning"]):0.00} {a["Status"]}"));
+            PaaUi(main, form.Close);
+        }
+
+        [Fact]
+        public void SystemIndstillinger_GemmerXmlMedAendringenOgHverRegnskabstypesNavn()
+        {
+            var main = ProgramTests.Main();
+            Klik(main, "btnSystemIndstillinger");
+            var form = Vindue<SystemSettingsForm>();
+            var meddelelse = Felt<MemoEdit>(form, "txtMeddelelse");
+            var typer = Felt<GridView>(form, "gridViewRegnskabTyper");
+            Assert.Equal("Opgørelse af forbrug", ProgramTests.Vent(main, () => meddelelse.Text, t => t.Length > 0));
+            Assert.Equal(new[] { "El", "Vand", "Varme", "FC Samlet afregning" }, ProgramTests.PaaUi(main, () => Enumerable.Range(0, typer.RowCount).Select(h => typer.GetRowCellDisplayText(h, "RegnskabTypeTekst")).ToList()));
+
+            PaaUi(main, () => meddelelse.EditValue = "Ny opgørelse");
+            var start = StandIn.Log().Length;
+            Tryk(main, form, "btnSaveSettings");
+            Assert.True(LukBesked());
+            var log = NyLog(start);
+            Assert.Contains("<OpgoerelsesMeddelelse>Ny opgørelse</OpgoerelsesMeddelelse>", log);
+            foreach (var type in new[] { "El", "Vand", "Varme" })
+                Assert.Contains($"<RegnskabTypeTekst>{type}</RegnskabTypeTekst>", log);
+            Assert.DoesNotContain("<RegnskabTypeId>-42</RegnskabTypeId>", log);
         }
 
         [Fact]
@@ -227,6 +387,7 @@ namespace ForbrugsConnect.Tests
 
             Opret(11, true);
             Assert.True(LukBesked());
+            PaaUi(main, udgift.Close);
             Assert.DoesNotContain("INSERT INTO [dbo].[DSForbrugLeverandoerACRegnskabEjdUdgifter]", NyLog(start));
 
             Opret(13, true);

@@ -36,7 +36,7 @@ namespace ForbrugsConnect.Tests
             StandIn.Ensure();
             var leverandoerer = await ModuleService.ModuleService.GetEndpoints();
 
-            Assert.Equal(new[] { "Ista", "Wisehome", "TES" }, leverandoerer.Select(l => l.Navn));
+            Assert.Equal(new[] { "Ista", "Wisehome", "Techem" }, leverandoerer.Select(l => l.Navn));
             Assert.Equal("https://ista.example/forbrug/api", leverandoerer[0].Endpoint);
         }
 
