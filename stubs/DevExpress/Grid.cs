@@ -60,7 +60,7 @@ namespace DevExpress.XtraGrid
             set
             {
                 _dataSource = value;
-                _mainView?.Bind();
+                _mainView?.Bind(true);
             }
         }
 
@@ -350,7 +350,10 @@ namespace DevExpress.XtraGrid.Views.Base
         /// </summary>
         internal abstract Control Display { get; }
 
-        internal abstract void Bind();
+        /// <summary>
+        /// Shows the grid's rows; for a new data source the focus moves to its first row.
+        /// </summary>
+        internal abstract void Bind(bool newSource = false);
 
         public void BeginInit()
         {
@@ -512,12 +515,24 @@ namespace DevExpress.XtraGrid.Views.Base
             Display.Focus();
         }
 
-        internal override void Bind()
+        internal override void Bind(bool newSource = false)
         {
             Data = GridControl?.Rows() ?? new List<object>();
             Selected.RemoveWhere(h => h >= Data.Count);
             Render();
-            if (Data.Count == 0)
+            if (newSource)
+            {
+                // As the grid does: the focus moves to the new list's first row, or to none when
+                // it is empty, and FocusedRowChanged is raised either way.
+                var prev = _focusedRowHandle;
+                _focusedRowHandle = Data.Count == 0 ? int.MinValue : 0;
+                Selected.Clear();
+                if (Data.Count > 0)
+                    Selected.Add(0);
+                ShowFocus();
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, _focusedRowHandle));
+            }
+            else if (Data.Count == 0)
             {
                 _focusedRowHandle = int.MinValue;
                 Selected.Clear();

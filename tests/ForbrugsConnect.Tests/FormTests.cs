@@ -11,6 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Tile;
+using ForbrugsConnect.Status;
 using ForbrugsConnectDAL.Model;
 using ForbrugsConnectDAL.Model.CostTypes.Ista;
 using Xunit;
@@ -30,11 +31,12 @@ namespace ForbrugsConnect.Tests
 
         /// <summary>
         /// Clicks a ribbon button of the main window, or of a window it opened, without waiting,
-        /// since it may open a dialog.
+        /// since it may open a dialog. The click goes through the main window: a dialog shown a
+        /// second time has a new handle.
         /// </summary>
-        private static void Klik(Form main, string knap)
+        private static void Klik(Form form, string knap)
         {
-            main.BeginInvoke((Action)(() => ProgramTests.Felt<BarItem>(main, knap).PerformClick()));
+            ProgramTests.Main().BeginInvoke((Action)(() => ProgramTests.Felt<BarItem>(form, knap).PerformClick()));
         }
 
         private static T Vindue<T>() where T : Form
@@ -140,6 +142,8 @@ namespace ForbrugsConnect.Tests
                 DobbeltKlik(main, steder);
                 Assert.True(LukBesked("Yes"));
                 Assert.True(LukBesked());
+                // The sites are read anew, with the focus on the first.
+                ProgramTests.Vent(main, () => steder.FocusedRowHandle, h => h == 0);
             }
 
             var n = Environment.NewLine;
@@ -250,6 +254,7 @@ namespace ForbrugsConnect.Tests
                 noegle.EditValue = "ista-8800";
                 Felt<CheckEdit>(form, "chkSendTelefonNumre").Checked = true;
             });
+            var foer = ProgramTests.PaaUi(main, () => liste.GridControl.DataSource);
             Tryk(main, form, "btnGemLeverandoer");
             Assert.True(LukBesked("OK"));
             var n = Environment.NewLine;
@@ -258,8 +263,8 @@ namespace ForbrugsConnect.Tests
             Assert.Contains("<Nogle><![CDATA[ista-8800]]></Nogle><Password><![CDATA[Varme2025]]></Password><BoligTyper>601,603</BoligTyper>", log);
             Assert.Contains("    @SendTelefonNumreNJ = J", log);
 
-            // The edit form is shared; it opens again once it has closed.
-            ProgramTests.Vent(main, () => form.Visible, synlig => !synlig);
+            // The list is read anew once the edit form has closed.
+            ProgramTests.Vent(main, () => liste.GridControl.DataSource, kilde => !ReferenceEquals(kilde, foer));
             start = StandIn.Log().Length;
             form = Rediger(2);
             Tryk(main, form, "BtnGetToken");
@@ -339,6 +344,26 @@ namespace ForbrugsConnect.Tests
             Assert.Equal(3, raekker.Count);
             Assert.Equal(raekker.Select(r => $"{r.LejemaalNr} {r.PeriodeFra:d} {r.BelobAfregning:0.00} {r.Status}"),
                 ark.Select(a => $"{a["LejemaalNr"]} {a["PeriodeFra"]:d} {Convert.ToDecimal(a["BelobAfregning"]):0.00} {a["Status"]}"));
+            PaaUi(main, form.Close);
+        }
+
+        [Fact]
+        public void Status_GenindlaeserHvertValgtOmfangMedSineRaekker()
+        {
+            var main = ProgramTests.Main();
+            FokuserRegnskab(main, 101);
+            Klik(main, "BtnStatus");
+            var form = Vindue<StatusForm>();
+            var status = Felt<GridView>(form, "gridViewStatus");
+            var omfang = Felt<BarEditItem>(form, "radioGroupVisData");
+
+            foreach (var (valg, procedure) in new[] { (2, "HentStatusForEjendom"), (3, "HentStatusForMineEjendomme"), (4, "HentStatusForAlleEjendomme") })
+            {
+                var start = StandIn.Log().Length;
+                PaaUi(main, () => omfang.EditValue = valg);
+                Assert.Contains(procedure, NyLog(start));
+                Assert.True(ProgramTests.PaaUi(main, () => status.RowCount) > 0, procedure);
+            }
             PaaUi(main, form.Close);
         }
 

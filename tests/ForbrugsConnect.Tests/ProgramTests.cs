@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Tile;
@@ -37,9 +38,11 @@ namespace ForbrugsConnect.Tests
                 _main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ForbrugsConnectMain" && f.Visible);
             }
             Assert.NotNull(_main);
-            // The window lists the properties in its Load; wait until that has run.
+            // The window lists the properties in its Load, and then the first property's accounts
+            // as tiles; wait until both have run.
             var ejendomme = Felt<GridControl>(_main, "ejendomGridControl");
             Vent(_main, () => ((ColumnView)ejendomme.MainView).RowCount, n => n > 0);
+            Vent(_main, () => Felt<TileView>(_main, "tileViewLayout").RowCount, n => n > 0);
             return _main;
         }
 
@@ -83,6 +86,8 @@ namespace ForbrugsConnect.Tests
             var regnskaber = Vent(main, () => Enumerable.Range(0, tiles.RowCount).Select(h => (RegnskabModel)tiles.GetRow(h)).ToList(), r => r.Any(m => m.EjendomNr == 20));
             Assert.Equal(new[] { 201, 202 }, regnskaber.Select(r => r.AcRegnskabEjdId).OrderBy(i => i));
             Assert.All(regnskaber, r => Assert.Equal(20, r.EjendomNr));
+            // The new tiles' first account is focused, and the status bar shows its last sync.
+            Assert.Equal("Sidst synkroniseret: 20-11-2025 05:30:00", Vent(main, () => Felt<BarStaticItem>(main, "txtSidsteSync").Caption, c => c.Contains("20-11-2025")));
         }
     }
 }
