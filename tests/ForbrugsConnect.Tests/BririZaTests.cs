@@ -62,7 +62,9 @@ namespace ForbrugsConnect.Tests
             Indflytningsdata Data(int lejemaalNr) => new Indflytningsdata { SelskabNr = 1, EjendomNr = 10, LejemaalNr = lejemaalNr, IndflytJur1Navn1 = "Karen Holm", BrugerInit = "ANNE", BogforFraflytterDato = new DateTime(2026, 2, 1) };
             var start = StandIn.Log().Length;
 
-            Assert.True(guide.StartGuide(Data(5)).HasError());
+            var afvist = guide.StartGuide(Data(5));
+            Assert.True(afvist.HasError());
+            Assert.Contains("Der mangler en lejer på lejemål '1-10-5'", string.Join(" ", afvist.Select(b => b.Message)));
             Assert.DoesNotContain("update ForrStat", StandIn.Log().Substring(start));
 
             var beskeder = guide.StartGuide(Data(4));

@@ -26,6 +26,13 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void UkendtDbId_SigerAtDbIdFindesIkke()
+        {
+            var fejl = Assert.ThrowsAny<Exception>(() => new DatabaseSettings("Ukendt"));
+            Assert.Contains("DbId 'Ukendt' findes ikke", fejl.Message);
+        }
+
+        [Fact]
         public void Procedurer_MappesTilModellerneMedDeresTyper()
         {
             var ejendomme = Db.ExecuteStoredProcedure<EjendomModel>(DbName.EjendommeStoredProcedureName).ToList();

@@ -533,6 +533,7 @@ namespace KonvBririZaToolbox.BrReader
 								}
 								else
 								{
+									readerFindLejerCmd.Close();
 									throw new Exception($"Der mangler en lejer på lejemål '{selskabNr}-{ejendomNr}-{lejemaalNr}'");
 								}
 

@@ -220,10 +220,8 @@ namespace KonvBririZaToolbox.Db
 
         private static bool KeyExists(string dbid)
         {
-            var serverInRegistry = ReadString(dbid, "DBSERVER");
-            // ReadString returns null only when the subkey itself is absent; a subkey without
-            // DBSERVER yields "" and still counts as existing.
-            return serverInRegistry != null;
+            // The dbid's subkey itself must exist; one without DBSERVER still counts as existing.
+            return Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Valdafen System Design\" + dbid) != null;
         }
 
         private static bool IsIntegrated(string dbid)
