@@ -181,6 +181,8 @@ namespace DevExpress.XtraEditors
         {
             _picker = Host(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd-MM-yyyy", ShowCheckBox = true, Checked = false });
             _picker.ValueChanged += (s, e) => UserValue(_picker.Checked ? (object)_picker.Value.Date : null);
+            // Mono's picker raises no ValueChanged when its check box is ticked or cleared.
+            _picker.MouseUp += (s, e) => { if (_picker.Checked != (EditValue != null)) UserValue(_picker.Checked ? (object)_picker.Value.Date : null); };
             _picker.Click += (s, e) => OnClick(e);
         }
 

@@ -57,7 +57,7 @@ namespace ForbrugsConnect.Tests
         [Fact]
         public void UkendtProcedure_GiverTomListe()
         {
-            Assert.Empty(Db.ExecuteStoredProcedure<RegnskabModel>(DbName.RegnskaberFraEjendomStoredProcedureName, Parametre(30)));
+            Assert.Empty(Db.ExecuteStoredProcedure<RegnskabModel>(DbName.RegnskaberFraEjendomStoredProcedureName, Parametre(40)));
             Assert.Empty(Db.ExecuteStoredProcedure<EjendomModel>("spFindesIkke"));
         }
 

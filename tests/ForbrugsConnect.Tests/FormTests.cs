@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Tile;
 using ForbrugsConnect.Status;
 using ForbrugsConnectDAL.Model;
@@ -61,13 +65,22 @@ namespace ForbrugsConnect.Tests
         }
 
         /// <summary>
-        /// Focuses the first property and then its account's tile.
+        /// Accepts the open dialog of that title with its OK button.
         /// </summary>
-        private static TileView FokuserRegnskab(Form main, int acRegnskabEjdId)
+        private static void Accepter(Form main, string titel)
+        {
+            var dialog = ProgramTests.Vent(main, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == titel), f => f != null);
+            dialog.Invoke((Action)((Button)dialog.AcceptButton).PerformClick);
+        }
+
+        /// <summary>
+        /// Focuses a property (the first unless told) and then its account's tile.
+        /// </summary>
+        private static TileView FokuserRegnskab(Form main, int acRegnskabEjdId, int ejendom = 0)
         {
             var ejendomme = ProgramTests.Felt<GridControl>(main, "ejendomGridControl");
             var tiles = ProgramTests.Felt<TileView>(main, "tileViewLayout");
-            PaaUi(main, () => ((ColumnView)ejendomme.MainView).FocusedRowHandle = 0);
+            PaaUi(main, () => ((ColumnView)ejendomme.MainView).FocusedRowHandle = ejendom);
             var handle = ProgramTests.Vent(main, () => Enumerable.Range(0, tiles.RowCount).FirstOrDefault(h => ((RegnskabModel)tiles.GetRow(h)).AcRegnskabEjdId == acRegnskabEjdId), h => ((RegnskabModel)tiles.GetRow(h))?.AcRegnskabEjdId == acRegnskabEjdId);
             PaaUi(main, () => tiles.FocusedRowHandle = handle);
             return tiles;
@@ -78,8 +91,7 @@ namespace ForbrugsConnect.Tests
         /// </summary>
         private static void GemSom(Form main, string fil)
         {
-            ComboBox FilNavn() => Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<Control>())
-                .SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith(".xlsx"));
+            ComboBox FilNavn() => Application.OpenForms.Cast<Form>().SelectMany(Kontroller).OfType<ComboBox>().FirstOrDefault(c => c.Text.EndsWith(".xlsx"));
             var navn = ProgramTests.Vent(main, FilNavn, c => c != null);
             PaaUi(main, () =>
             {
@@ -107,6 +119,46 @@ namespace ForbrugsConnect.Tests
             return false;
         }
 
+        /// <summary>
+        /// Presses the button of that caption in a window, e.g. an item of a ribbon gallery, once
+        /// it can be pressed.
+        /// </summary>
+        private static void KlikKnap(Form form, string tekst)
+        {
+            var knap = ProgramTests.Vent(form, () => Kontroller(form).OfType<Button>().FirstOrDefault(b => b.Text == tekst && b.CanSelect), b => b != null);
+            PaaUi(form, knap.PerformClick);
+        }
+
+        private static IEnumerable<Control> Kontroller(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Kontroller(c)));
+        }
+
+        /// <summary>
+        /// Closes a window and waits until it is gone; a close that comes while one of its own
+        /// dialogs is still closing is repeated.
+        /// </summary>
+        private static void Luk(Form main, Form form)
+        {
+            for (var i = 0; i < 50 && ProgramTests.PaaUi(main, () => form.Visible); i++)
+            {
+                PaaUi(main, form.Close);
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// Opens Leverandører from the main window and waits for its suppliers.
+        /// </summary>
+        private static (LeverandoerForm, GridView) Leverandoerer(Form main)
+        {
+            Klik(main, "btnLeverandoer");
+            var form = Vindue<LeverandoerForm>();
+            var liste = Felt<GridView>(form, "grdViewLeverandoer");
+            ProgramTests.Vent(main, () => liste.RowCount, n => n == 4);
+            return (form, liste);
+        }
+
         private static string NyLog(int fra)
         {
             return StandIn.Log().Substring(fra);
@@ -123,6 +175,27 @@ namespace ForbrugsConnect.Tests
         private static void Tryk(Form main, Form form, string knap)
         {
             main.BeginInvoke((Action)(() => Felt<SimpleButton>(form, knap).PerformClick()));
+        }
+
+        [Fact]
+        public void AfslutRegnskab_AfslutterEfterSpoergsmaaletOgErSpaerretNaarRegnskabetIkkeKanAfsluttes()
+        {
+            var main = ProgramTests.Main();
+            var afslut = ProgramTests.Felt<BarItem>(main, "BtnAfslutRegnskab");
+            FokuserRegnskab(main, 303, 2);
+            Assert.False(ProgramTests.Vent(main, () => afslut.Enabled, kan => !kan));
+            FokuserRegnskab(main, 302, 2);
+            Assert.True(ProgramTests.Vent(main, () => afslut.Enabled, kan => kan));
+            var start = StandIn.Log().Length;
+
+            Klik(main, "BtnAfslutRegnskab");
+            Assert.True(LukBesked("Cancel"));
+            Klik(main, "BtnAfslutRegnskab");
+            Assert.True(LukBesked("OK"));
+            Assert.True(LukBesked());
+            var log = NyLog(start);
+            Assert.Single(Regex.Matches(log, "AfslutACRegnskabEjd"));
+            Assert.Contains($"EXEC spValdafenKonvPrg_FC_AfslutACRegnskabEjd{Environment.NewLine}    @ACRegnskabEjdId = 302", log);
         }
 
         [Fact]
@@ -150,7 +223,7 @@ namespace ForbrugsConnect.Tests
             var log = NyLog(start);
             Assert.Contains($"    @LejerEksternReferenceId = 9002{n}    @DSForbrugLeverandoerId = 1", log);
             Assert.Contains($"    @LejerEksternReferenceId = 9003{n}    @DSForbrugLeverandoerId = 1", log);
-            PaaUi(main, form.Close);
+            Luk(main, form);
         }
 
         [Fact]
@@ -180,6 +253,35 @@ namespace ForbrugsConnect.Tests
             var aktiver = log.IndexOf($"EXEC spValdafenKonvPrg_FC_AktiverRegnskab{n}    @ACRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 2{n}    @AutoOpretNyAcontoPeriodeJN = J{n}    @BenytStraksafregningJN = J{n}    @SpoergBrugerJN = N{n}    @DefaultJaJN = J", StringComparison.Ordinal);
             Assert.True(aktiver >= 0, log);
             Assert.True(log.IndexOf("EXEC spValdafenKonvPrg_FC_HentRegnskaberFraEjendom", aktiver, StringComparison.Ordinal) > aktiver);
+        }
+
+        [Fact]
+        public void Ejendomme_MineOgAlleHentesOgVisesSomListeEllerKarrusel()
+        {
+            var main = ProgramTests.Main();
+            var ejendomme = ProgramTests.Felt<GridControl>(main, "ejendomGridControl");
+            List<string> Vist() => Enumerable.Range(0, ((ColumnView)ejendomme.MainView).RowCount).Select(h => ((EjendomModel)((ColumnView)ejendomme.MainView).GetRow(h)).EjendomStreng).ToList();
+            var n = Environment.NewLine;
+
+            var start = StandIn.Log().Length;
+            PaaUi(main, () => ProgramTests.Felt<BarCheckItem>(main, "chkMineEjendomme").Checked = true);
+            Assert.Contains($"EXEC spValdafenKonvPrg_FC_HentMineEjendomme{n}    @Bruger = {Environment.UserName}{n}    @Funktion = 301", NyLog(start));
+            Assert.Equal(new[] { "1-10", "1-20" }, ProgramTests.PaaUi(main, Vist));
+
+            start = StandIn.Log().Length;
+            PaaUi(main, () => ProgramTests.Felt<BarCheckItem>(main, "chkAlleEjendomme").Checked = true);
+            Assert.Contains($"EXEC spValdafenKonvPrg_FC_HentEjendomme{n}", NyLog(start));
+            Assert.Equal(new[] { "1-10", "1-20", "1-30" }, ProgramTests.PaaUi(main, Vist));
+            Assert.False(ProgramTests.Felt<BarCheckItem>(main, "chkMineEjendomme").Checked);
+
+            var ribbon = ProgramTests.Felt<RibbonControl>(main, "ribbonControlRegnskabStatus");
+            PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageOpsaetning"));
+            KlikKnap(main, "Karrusel");
+            Assert.IsType<LayoutView>(ejendomme.MainView);
+            Assert.Equal(new[] { "1-10", "1-20", "1-30" }, ProgramTests.PaaUi(main, Vist));
+            KlikKnap(main, "Liste");
+            Assert.IsType<GridView>(ejendomme.MainView);
+            PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPage1"));
         }
 
         [Fact]
@@ -230,13 +332,31 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void Graf_BeloebOgEnhederViserRegnskabetsBeloebOgForbrug()
+        {
+            var main = ProgramTests.Main();
+            FokuserRegnskab(main, 101);
+            var graf = ProgramTests.Felt<ChartControl>(main, "chartForbrugData");
+            var n = Environment.NewLine;
+
+            // "Beløb" is chosen from the start; "Enheder" and back.
+            foreach (var (beloeb, felt, januar) in new[] { (false, "ForbrugTaeller", 224m), (true, "BelobAfregning", 2240m) })
+            {
+                var start = StandIn.Log().Length;
+                PaaUi(main, () => ProgramTests.Felt<BarEditItem>(main, "SkiftChartSourceRadioGroup").EditValue = beloeb);
+                var serie = ProgramTests.Vent(main, () => graf.Series["2025"], s => s != null && s.ValueDataMembers.Contains(felt));
+                Assert.Contains($"    @acRegnskabEjdId = 101{n}    @hentForbrug = {(beloeb ? 1 : 0)}", NyLog(start));
+                var maaneder = ((List<RegnskabBelob>)serie.DataSource).Select(b => beloeb ? b.BelobAfregning : b.ForbrugTaeller).ToList();
+                Assert.Equal(12, maaneder.Count);
+                Assert.Equal(januar, maaneder[0]);
+            }
+        }
+
+        [Fact]
         public void Leverandoer_RedigeresMedSineVaerdierOgTokenHentesGennemLogin()
         {
             var main = ProgramTests.Main();
-            Klik(main, "btnLeverandoer");
-            var leverandoerer = Vindue<LeverandoerForm>();
-            var liste = Felt<GridView>(leverandoerer, "grdViewLeverandoer");
-            ProgramTests.Vent(main, () => liste.RowCount, n => n == 3);
+            var (leverandoerer, liste) = Leverandoerer(main);
             var start = StandIn.Log().Length;
 
             EditLeverandoerForm Rediger(int handle)
@@ -279,7 +399,26 @@ namespace ForbrugsConnect.Tests
             Assert.Contains($"    @Id = 3{n}    @Navn = Techem{n}    @Endpoint = https://techem.example/api{n}    @KendeTegn = T{n}", log);
             Assert.Matches("Password><!\\[CDATA\\[[0-9a-f]{32}", log);
             Assert.True(LukBesked("OK"));
-            PaaUi(main, leverandoerer.Close);
+            Luk(main, leverandoerer);
+        }
+
+        [Fact]
+        public void Leverandoer_SlettesKunEfterBekraeftelse()
+        {
+            var main = ProgramTests.Main();
+            var (leverandoerer, liste) = Leverandoerer(main);
+            PaaUi(main, () => liste.FocusedRowHandle = 3);
+            var start = StandIn.Log().Length;
+
+            Klik(leverandoerer, "btnSlet");
+            Assert.True(LukBesked("Cancel"));
+            Klik(leverandoerer, "btnSlet");
+            Assert.True(LukBesked("OK"));
+            Assert.True(LukBesked("OK"));
+            var log = NyLog(start);
+            Assert.Single(Regex.Matches(log, "SletLeverandoer"));
+            Assert.Contains($"EXEC spValdafenKonvPrg_FC_SletLeverandoer{Environment.NewLine}    @Id = 4", log);
+            Luk(main, leverandoerer);
         }
 
         [Fact]
@@ -312,7 +451,7 @@ namespace ForbrugsConnect.Tests
             }
 
             var afvist = LogInd("forkert");
-            PaaUi(main, afvist.Close);
+            Luk(main, afvist);
             // The button can be pressed again once the modal login has given the form back.
             ProgramTests.Vent(main, () => Felt<SimpleButton>(form, "btnOpretLeverandor").CanSelect, kan => kan);
             Assert.DoesNotContain("INSERT INTO [dbo].[DSForbrugLeverandoer]", NyLog(start));
@@ -322,7 +461,30 @@ namespace ForbrugsConnect.Tests
             Assert.Contains("INSERT INTO [dbo].[DSForbrugLeverandoer]", log);
             Assert.Contains("    @KendeTegn = T", log);
             Assert.Matches("Password>(<!\\[CDATA\\[)?[0-9a-f]{32}", log);
-            PaaUi(main, leverandoerer.Close);
+            Luk(main, leverandoerer);
+        }
+
+        [Fact]
+        public void RegnskabStatus_GodkendesGennemRegnskabStatusFormFraSiden()
+        {
+            var main = ProgramTests.Main();
+            var ribbon = ProgramTests.Felt<RibbonControl>(main, "ribbonControlRegnskabStatus");
+            PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageRegnskabStatus"));
+            var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
+            var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == 101), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == 101);
+            PaaUi(main, () => status.FocusedRowHandle = raekke);
+            DobbeltKlik(main, status);
+            var form = Vindue<RegnskabStatusForm>();
+            var start = StandIn.Log().Length;
+
+            Tryk(main, form, "BtnGodkendRegnskab");
+            Accepter(main, "Vælg ønsket dato for modtagelse af afregning");
+            Accepter(main, "Vælg opgørelsesmeddelelse");
+            Assert.True(LukBesked("Yes"));
+            Assert.True(LukBesked("OK"));
+            var n = Environment.NewLine;
+            Assert.Contains($"    @AcRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 1{n}    @BelobBetalt = 18000{n}    @BelobForbrugt = 17250.75{n}    @ACRegnskabStatus = Godkendt", NyLog(start));
+            PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPage1"));
         }
 
         [Fact]
@@ -344,7 +506,30 @@ namespace ForbrugsConnect.Tests
             Assert.Equal(3, raekker.Count);
             Assert.Equal(raekker.Select(r => $"{r.LejemaalNr} {r.PeriodeFra:d} {r.BelobAfregning:0.00} {r.Status}"),
                 ark.Select(a => $"{a["LejemaalNr"]} {a["PeriodeFra"]:d} {Convert.ToDecimal(a["BelobAfregning"]):0.00} {a["Status"]}"));
-            PaaUi(main, form.Close);
+            Luk(main, form);
+        }
+
+        [Fact]
+        public void Synkronisering_HentDataForPeriodeNaarFensaRexMedRegnskabOgPeriodeOgTomPeriodeSenderIntet()
+        {
+            var main = ProgramTests.Main();
+            FokuserRegnskab(main, 301, 2);
+            var start = StandIn.ServicesLog().Length;
+
+            Klik(main, "BtnHentData");
+            Assert.True(LukBesked());
+            Assert.DoesNotContain("/ForbrugsConnect/Execute", StandIn.ServicesLog().Substring(start));
+
+            PaaUi(main, () =>
+            {
+                ProgramTests.Felt<BarEditItem>(main, "txtPeriodeFra").EditValue = new DateTime(2025, 3, 1);
+                ProgramTests.Felt<BarEditItem>(main, "txtPeriodeTil").EditValue = new DateTime(2025, 3, 1);
+            });
+            Klik(main, "BtnHentData");
+            Assert.True(LukBesked("Yes"));
+            // The run's status, once FensaRex has answered.
+            Assert.True(LukBesked());
+            Assert.Contains("{\"AcRegnskabEjdId\":301,\"PeriodeFra\":\"2025-03-01T00:00:00+00:00\",\"PeriodeTil\":\"2025-03-31T00:00:00+00:00\"", StandIn.ServicesLog().Substring(start));
         }
 
         [Fact]
@@ -364,7 +549,7 @@ namespace ForbrugsConnect.Tests
                 Assert.Contains(procedure, NyLog(start));
                 Assert.True(ProgramTests.PaaUi(main, () => status.RowCount) > 0, procedure);
             }
-            PaaUi(main, form.Close);
+            Luk(main, form);
         }
 
         [Fact]
@@ -412,7 +597,7 @@ namespace ForbrugsConnect.Tests
 
             Opret(11, true);
             Assert.True(LukBesked());
-            PaaUi(main, udgift.Close);
+            Luk(main, udgift);
             Assert.DoesNotContain("INSERT INTO [dbo].[DSForbrugLeverandoerACRegnskabEjdUdgifter]", NyLog(start));
 
             Opret(13, true);

@@ -56,12 +56,25 @@ namespace ForbrugsConnect.Tests
 
         public static string Log()
         {
-            return File.Exists(LogFile) ? File.ReadAllText(LogFile) : "";
+            return Laes(LogFile);
         }
 
         public static string ServicesLog()
         {
-            return File.Exists(ServicesLogFile) ? File.ReadAllText(ServicesLogFile) : "";
+            return Laes(ServicesLogFile);
+        }
+
+        /// <summary>
+        /// Reads a stand-in's log while it may write to it: Mono keeps share modes within the
+        /// process, so a plain read would make the stand-in's next write fail.
+        /// </summary>
+        private static string Laes(string fil)
+        {
+            if (!File.Exists(fil))
+                return "";
+            using (var stream = new FileStream(fil, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+                return reader.ReadToEnd();
         }
 
         private static string FindRoot()
