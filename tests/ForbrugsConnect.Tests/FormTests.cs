@@ -422,6 +422,16 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void Hovedvinduet_LukkesIkkeNaarBekraeftelsenAnnulleres()
+        {
+            var main = ProgramTests.Main();
+            main.BeginInvoke((Action)main.Close);
+            Assert.True(LukBesked("Cancel"));
+            Thread.Sleep(500);
+            Assert.True(ProgramTests.PaaUi(main, () => main.Visible && !main.IsDisposed));
+        }
+
+        [Fact]
         public void LeverandoerLogin_TechemLoggerIndAfvistGemmerIntetOgTokenGemmesSomAdgangskode()
         {
             var main = ProgramTests.Main();

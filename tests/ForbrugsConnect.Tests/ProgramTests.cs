@@ -71,18 +71,6 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
-        public void Hovedvinduet_LukkesIkkeNaarBekraeftelsenAnnulleres()
-        {
-            var main = Main();
-            main.BeginInvoke((Action)main.Close);
-            var spoergsmaal = Vent(main, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("MessageBox")), f => f != null);
-            Assert.NotNull(spoergsmaal);
-            spoergsmaal.Invoke((Action)spoergsmaal.Controls.OfType<Button>().First(b => b.Text == "Cancel").PerformClick);
-            Thread.Sleep(500);
-            Assert.True(PaaUi(main, () => main.Visible && !main.IsDisposed));
-        }
-
-        [Fact]
         public void Hovedvinduet_ViserEjendommeOgRegnskaberForDenValgteEjendom()
         {
             var main = Main();
