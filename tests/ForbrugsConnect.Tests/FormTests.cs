@@ -474,27 +474,57 @@ namespace ForbrugsConnect.Tests
             Luk(main, leverandoerer);
         }
 
-        [Fact]
-        public void RegnskabStatus_GodkendesGennemRegnskabStatusFormFraSiden()
+        /// <summary>
+        /// Opens Varme 2025 (101) from the Regnskab status page with a double-click, hands its
+        /// RegnskabStatusForm on, and goes back to the first page.
+        /// </summary>
+        private static void MedRegnskabStatus(Form main, Action<RegnskabStatusForm> handling)
         {
-            var main = ProgramTests.Main();
             var ribbon = ProgramTests.Felt<RibbonControl>(main, "ribbonControlRegnskabStatus");
             PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageRegnskabStatus"));
             var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
             var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == 101), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == 101);
             PaaUi(main, () => status.FocusedRowHandle = raekke);
             DobbeltKlik(main, status);
-            var form = Vindue<RegnskabStatusForm>();
-            var start = StandIn.Log().Length;
-
-            Tryk(main, form, "BtnGodkendRegnskab");
-            Accepter(main, "Vælg ønsket dato for modtagelse af afregning");
-            Accepter(main, "Vælg opgørelsesmeddelelse");
-            Assert.True(LukBesked("Yes"));
-            Assert.True(LukBesked("OK"));
-            var n = Environment.NewLine;
-            Assert.Contains($"    @AcRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 1{n}    @BelobBetalt = 18000{n}    @BelobForbrugt = 17250.75{n}    @ACRegnskabStatus = Godkendt", NyLog(start));
+            handling(Vindue<RegnskabStatusForm>());
             PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPage1"));
+        }
+
+        [Fact]
+        public void RegnskabStatus_GodkendesGennemRegnskabStatusFormFraSiden()
+        {
+            var main = ProgramTests.Main();
+            MedRegnskabStatus(main, form =>
+            {
+                var start = StandIn.Log().Length;
+                Tryk(main, form, "BtnGodkendRegnskab");
+                Accepter(main, "Vælg ønsket dato for modtagelse af afregning");
+                Accepter(main, "Vælg opgørelsesmeddelelse");
+                Assert.True(LukBesked("Yes"));
+                Assert.True(LukBesked("OK"));
+                var n = Environment.NewLine;
+                // Aconto betalt is the sum of the tenants' payments in ACRegnskabLjr.
+                Assert.Contains($"    @AcRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 1{n}    @BelobBetalt = 14700{n}    @BelobForbrugt = 17250.75{n}    @ACRegnskabStatus = Godkendt", NyLog(start));
+            });
+        }
+
+        [Fact]
+        public void RegnskabStatus_SletUdgiftSletterOgFjernerRaekken()
+        {
+            var main = ProgramTests.Main();
+            MedRegnskabStatus(main, form =>
+            {
+                var udgifter = Felt<GridView>(form, "gridViewRegnskabOmkostninger");
+                ProgramTests.Vent(main, () => udgifter.RowCount, r => r == 1);
+                var start = StandIn.Log().Length;
+                Tryk(main, form, "BtnDeleteRegnskabUdgift");
+                Assert.True(LukBesked("Yes"));
+                Assert.True(LukBesked("OK"));
+                Assert.Contains($"DSForbrugLeverandoerACRegnskabEjdUdgifterId = @DSForbrugLeverandoerACRegnskabEjdUdgifterId{Environment.NewLine}    @DSForbrugLeverandoerACRegnskabEjdUdgifterId = 1101", NyLog(start));
+                // The row is only removed when the database says it was deleted.
+                Assert.Equal(0, ProgramTests.Vent(main, () => udgifter.RowCount, r => r == 0));
+                Luk(main, form);
+            });
         }
 
         [Fact]
