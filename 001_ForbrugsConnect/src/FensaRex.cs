@@ -245,7 +245,7 @@ namespace ForbrugsConnect
             var probe = new Probe("FensaRex");
             probe.BeaconsUpdated += beacons => OnBeaconsUpdated(beacons, ref servers);
             probe.Start();
-            await Task.Delay(4000);
+            await Task.Delay(4000).ConfigureAwait(false);
             probe.Stop();
 
             return servers.GroupBy(s => s.Ip).Select(g => g.First()); ;

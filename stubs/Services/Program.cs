@@ -3,8 +3,9 @@
 // module licence service (program properties, controllers, SQL texts, customers from
 // services.json; plugin logs, usages, payments and notifications kept while it runs; every
 // licence answer not valid), and the sign-ins (Obtedex and the suppliers' login: a token only for
-// a user/password pair in services.json). It listens on 127.0.0.1 and logs each request with its
-// body.
+// a user/password pair in services.json). It listens on every address of the machine, logs each
+// request with its body, and announces itself to the program's FensaRex server lookup with a
+// BeaconLib beacon of type FensaRex on its own port (data "<name>|http").
 //
 //   mono ServicesStandIn.exe PORT [DATAFILE] [LOGFILE]
 using System;
@@ -16,6 +17,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using BeaconLib;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -30,6 +32,7 @@ namespace ServicesStandIn
         private readonly List<JObject> _payments = new List<JObject>();
         private readonly List<JObject> _notifications = new List<JObject>();
         private int _nextId = 1;
+        private Beacon _beacon;
 
         private Program(string dataFile, string logFile)
         {
@@ -41,19 +44,21 @@ namespace ServicesStandIn
         {
             var here = AppDomain.CurrentDomain.BaseDirectory;
             Start(int.Parse(args[0]), args.Length > 1 ? args[1] : Path.Combine(here, "services.json"), args.Length > 2 ? args[2] : Path.Combine(here, "services.log"));
-            Console.WriteLine("HTTP stand-ins on http://127.0.0.1:" + args[0] + "/");
+            Console.WriteLine("HTTP stand-ins on http://*:" + args[0] + "/");
             Thread.Sleep(Timeout.Infinite);
         }
 
         /// <summary>
-        /// Serves on http://127.0.0.1:port/ until the process ends.
+        /// Serves on http://*:port/ and answers the FensaRex lookup until the process ends.
         /// </summary>
         public static HttpListener Start(int port, string dataFile, string logFile)
         {
             var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Prefixes.Add($"http://*:{port}/");
             listener.Start();
             var program = new Program(dataFile, logFile);
+            program._beacon = new Beacon("FensaRex", (ushort)port) { BeaconData = $"FensaRex stand-in {port}|http" };
+            program._beacon.Start();
             new Thread(() =>
             {
                 while (listener.IsListening)

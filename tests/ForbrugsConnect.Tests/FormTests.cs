@@ -509,6 +509,50 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
+        public void RegnskabStatus_GodkendUdenServerFinderFensaRexServerenPaaNetvaerketOgGemmerValget()
+        {
+            var main = ProgramTests.Main();
+            var program = typeof(FensaRexServerView).Assembly.GetType("ForbrugsConnect.Program");
+            var pars = program.GetField("Pars");
+            var indstillinger = program.GetProperty("UserSettings").GetValue(null);
+            var server = indstillinger.GetType().GetProperty("FensaRexServer");
+            var protokol = indstillinger.GetType().GetProperty("Protocol");
+            var (gemtePars, gemtServer, gemtProtokol) = (pars.GetValue(null), server.GetValue(indstillinger), protokol.GetValue(indstillinger));
+            // Started without server= and protocol=, and no server saved.
+            pars.SetValue(null, new KonvToolbox.Params(new[] { "dbid=" + StandIn.DbId, "admin" }));
+            server.SetValue(indstillinger, null);
+            protokol.SetValue(indstillinger, null);
+            try
+            {
+                MedRegnskabStatus(main, form =>
+                {
+                    var start = StandIn.ServicesLog().Length;
+                    Tryk(main, form, "BtnGodkendRegnskab");
+                    // The lookup (4 s) runs on the UI thread; the view only comes up when it ends.
+                    var view = Vindue<FensaRexServerView>();
+                    var servere = Felt<GridView>(view, "gridViewServere");
+                    var raekke = ProgramTests.PaaUi(main, () => Enumerable.Range(0, servere.RowCount).First(h => ((DiscoverServerModel)servere.GetRow(h)).Ip.EndsWith(":" + new Uri(StandIn.ServicesUrl).Port)));
+                    var standIn = (DiscoverServerModel)ProgramTests.PaaUi(main, () => servere.GetRow(raekke));
+                    Assert.Equal("http", standIn.Protocol);
+                    PaaUi(main, () => servere.FocusedRowHandle = raekke);
+                    Tryk(main, view, "btnVaelg");
+                    Accepter(main, "Vælg ønsket dato for modtagelse af afregning");
+                    Assert.Equal(new[] { standIn.Ip, "http" }, new[] { server, protokol }.Select(p => ((KonvToolbox.CData)p.GetValue(indstillinger)).Value));
+                    Assert.Contains("POST /ForbrugsConnect/DirectoryPermissionEndpoint", StandIn.ServicesLog().Substring(start));
+                    Accepter(main, "Vælg opgørelsesmeddelelse");
+                    Assert.True(LukBesked("Yes"));
+                    Assert.True(LukBesked("OK"));
+                });
+            }
+            finally
+            {
+                pars.SetValue(null, gemtePars);
+                server.SetValue(indstillinger, gemtServer);
+                protokol.SetValue(indstillinger, gemtProtokol);
+            }
+        }
+
+        [Fact]
         public void RegnskabStatus_SletUdgiftSletterOgFjernerRaekken()
         {
             var main = ProgramTests.Main();

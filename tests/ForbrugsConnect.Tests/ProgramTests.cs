@@ -19,6 +19,7 @@ namespace ForbrugsConnect.Tests
     public class ProgramTests
     {
         private static Form _main;
+        private static bool _svarer = true;
 
         /// <summary>
         /// Starts Program.Main once on its own UI thread and waits for the main window.
@@ -27,7 +28,13 @@ namespace ForbrugsConnect.Tests
         {
             StandIn.Ensure();
             if (_main != null)
+            {
+                // A UI thread that no longer answers fails the tests after it at once, instead of
+                // hanging the run.
+                _svarer = _svarer && _main.BeginInvoke((Action)(() => { })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30));
+                Assert.True(_svarer, "Programmets UI-tråd svarer ikke");
                 return _main;
+            }
             var program = Assembly.Load("ForbrugsConnect").GetType("ForbrugsConnect.Program");
             var thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "dbid=" + StandIn.DbId, "admin", "server=" + StandIn.ServicesUrl.Substring(7), "protocol=http" } })) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
