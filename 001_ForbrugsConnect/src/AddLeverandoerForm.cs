@@ -58,7 +58,7 @@ namespace ForbrugsConnect
                 // Suppliers whose kind code is "T" or "P" authenticate by login. The token from
                 // LoginForm replaces whatever was typed as password. Cancelling or getting an
                 // empty token aborts the save with nothing written.
-                if (kendeTegn.Equals("T") || kendeTegn.Equals("P"))
+                if (kendeTegn == "T" || kendeTegn == "P")
                 {
                     var f = new LoginForm();
                     f.ShowDialog();
@@ -85,7 +85,7 @@ namespace ForbrugsConnect
                     new SqlParameter("@Navn", _leverandoer.Navn),
                     new SqlParameter("@Endpoint", _leverandoer.Endpoint),
                     new SqlParameter("@Data", xmlData),
-                    new SqlParameter("@KendeTegn", kendeTegn),
+                    new SqlParameter("@KendeTegn", (object)kendeTegn ?? DBNull.Value),
                     new SqlParameter("@SendTelefonNumreNJ",
                         string.IsNullOrWhiteSpace(_leverandoer.SendTelefonNumreNJ)
                             ? "N"

@@ -208,7 +208,7 @@ namespace ForbrugsConnect
                 new SqlParameter("@Id", Id),
                 new SqlParameter("@Navn", leverandoerModel.Navn),
                 new SqlParameter("@Endpoint", leverandoerModel.Endpoint),
-                new SqlParameter("@KendeTegn", kendeTegn),
+                new SqlParameter("@KendeTegn", (object)kendeTegn ?? DBNull.Value),
                 new SqlParameter("@Data", xmlData),
                 new SqlParameter("@SendTelefonNumreNJ", _sendTelefonNumre ? "J" : "N"),
                 new SqlParameter("@SendEmailAdresserNJ", _sendEmailAdresser ? "J" : "N")
@@ -303,7 +303,9 @@ namespace ForbrugsConnect
             var data = new LeverandoerModel.Data
             {
                 Nogle = txtNogleWH.Text,
-                Password = txtPassword.Text
+                Password = txtPassword.Text,
+                // The stored housing types are kept; an empty list stays unset, as in Gem.
+                BoligTyper = string.IsNullOrEmpty(BoligTyperStr) ? null : BoligTyperStr
             };
 
             var kendeTegn = LeverandoerHelper.HentKendeTegn(leverandoerModel.Endpoint);
@@ -311,7 +313,7 @@ namespace ForbrugsConnect
             // Only suppliers whose KendeTegn is "T" or "P" get a login token; for any other value
             // the typed key and password are saved unchanged. If the login dialog returns an empty
             // token, nothing is saved.
-            if (kendeTegn.Equals("T") || kendeTegn.Equals("P"))
+            if (kendeTegn == "T" || kendeTegn == "P")
             {
                 var loginForm = new LoginForm();
                 loginForm.ShowDialog();

@@ -389,7 +389,7 @@ namespace ForbrugsConnect
             // 29 February.
             var forrigeMåned = førsteIMåned.AddMonths(-1);
             var sidsteIMåned = førsteIMåned.AddDays(-1);
-            // Round-trip format of a local-kind date with "Z" appended, e.g.
+            // Round-trip format of an unspecified-kind date with "Z" appended, e.g.
             // "2024-02-01T00:00:00.0000000Z".
             fraDato = forrigeMåned.ToString("o") + "Z";
             tilDato = sidsteIMåned.ToString("o") + "Z";
@@ -508,7 +508,8 @@ namespace ForbrugsConnect
 
         private void TxtPeriodeTil_EditValueChanged_1(object sender, EventArgs e)
         {
-            // Auto set til date to end of month
+            // Auto set til date to end of month; a cleared field stays empty
+            if (txtPeriodeTil.EditValue == null) return;
             DateTime.TryParse(txtPeriodeTil.EditValue.ToString(), out var fraDate);
             var førsteIMåned = new DateTime(fraDate.Year, fraDate.Month, 1);
             var firstDayNextMonth = førsteIMåned.AddMonths(1);
@@ -518,7 +519,7 @@ namespace ForbrugsConnect
             txtPeriodeTil.EditValue = lastDayThisMonth;
 
             DateTime.TryParse(txtPeriodeTil.EditValue.ToString(), out var tilDate);
-            DateTime.TryParse(txtPeriodeFra.EditValue.ToString(), out var fraDato);
+            DateTime.TryParse(txtPeriodeFra.EditValue?.ToString(), out var fraDato);
             // Only warns; the dates are kept as entered.
             if (tilDate < fraDato)
                 Dialogs.WarningBox("Til dato skal være større end fra dato", "Advarsel");

@@ -216,8 +216,7 @@ namespace ForbrugsConnect
 
     /// <summary>
     /// Same validation and run as the correction, but with no due date and with skalSyncStreng:
-    /// false. It has no finally, so an exception thrown after ShowWaitForm and before CloseWaitForm
-    /// leaves the wait form open.
+    /// false. An exception closes the wait form before its error is shown.
     /// </summary>
     private async void BtnHentData_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
@@ -263,6 +262,7 @@ namespace ForbrugsConnect
         }
         catch (Exception ex)
         {
+          CloseWaitForm();
           Dialogs.ErrorBox(ex.Message, "Fejl");
         }
       }
@@ -333,8 +333,8 @@ namespace ForbrugsConnect
 
     /// <summary>
     /// Sends on-account data for the whole accounting year, from RegnskabStart to RegnskabSlut,
-    /// rather than the period typed in the date fields. There is no catch, so exceptions escape the
-    /// async void handler. The finally block only ensures the wait form is closed.
+    /// rather than the period typed in the date fields. An exception is shown as an error, and the
+    /// finally block ensures the wait form is closed.
     /// </summary>
     private async void BtnSendData_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
     {
@@ -377,6 +377,11 @@ namespace ForbrugsConnect
             }
           }
         }
+      }
+      catch (Exception ex)
+      {
+        CloseWaitForm();
+        Dialogs.ErrorBox(ex.Message, "Fejl");
       }
       finally
       {

@@ -1809,7 +1809,7 @@ namespace ForbrugsConnect
         // colGodkendtDato
         // 
         this.colGodkendtDato.Caption = "Godkendt dato";
-        this.colGodkendtDato.DisplayFormat.FormatString = "dd-MM-yyyy hh:mm:ss";
+        this.colGodkendtDato.DisplayFormat.FormatString = "dd-MM-yyyy HH:mm:ss";
         this.colGodkendtDato.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
         this.colGodkendtDato.FieldName = "GodkendtDato";
         this.colGodkendtDato.Name = "colGodkendtDato";
@@ -1830,7 +1830,7 @@ namespace ForbrugsConnect
         // colSendtDato
         // 
         this.colSendtDato.Caption = "Sendt dato";
-        this.colSendtDato.DisplayFormat.FormatString = "dd-MM-yyyy hh:mm:ss";
+        this.colSendtDato.DisplayFormat.FormatString = "dd-MM-yyyy HH:mm:ss";
         this.colSendtDato.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
         this.colSendtDato.FieldName = "SendtDato";
         this.colSendtDato.Name = "colSendtDato";

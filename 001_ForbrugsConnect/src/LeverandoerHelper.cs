@@ -17,16 +17,16 @@ namespace ForbrugsConnect
 
         /// <summary>
         /// The kind letter of the supplier whose name is a part of the endpoint's host, e.g.
-        /// "https://api.ista.dk/..." gives "I"; "" when none is.
+        /// "https://api.ista.dk/..." gives "I"; null when none is.
         /// </summary>
         public static string HentKendeTegn(string endpoint)
         {
             if (string.IsNullOrWhiteSpace(endpoint))
-                return string.Empty;
+                return null;
             var host = Uri.TryCreate(endpoint.Trim(), UriKind.Absolute, out var uri) ? uri.Host : endpoint;
             var dele = host.ToLowerInvariant().Split('.', '-', '/');
             var fundet = Leverandoerer.FirstOrDefault(l => dele.Contains(l.Navn) || host.ToLowerInvariant().Contains(l.Navn + "."));
-            return fundet.KendeTegn ?? string.Empty;
+            return fundet.KendeTegn;
         }
 
         /// <summary>

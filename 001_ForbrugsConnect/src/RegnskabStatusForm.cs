@@ -1155,9 +1155,9 @@ WHERE DSForbrugLeverandoerACRegnskabEjdUdgifterId = @DSForbrugLeverandoerACRegns
                 var editor = new MemoEdit();
                 inputBoxArgs.Editor = editor;
 
-                // This writes the substituted text back into the shared settings object, so once a
-                // placeholder is replaced it is gone for any later use of that object; a second
-                // approval in the same session reuses the first amounts.
+                // This writes the substituted text back into the settings object, so once a
+                // placeholder is replaced it is gone for any later use of that object; each
+                // RegnskabStatusForm gets its own freshly loaded settings.
                 if (_systemSettings.OpgoerelsesMeddelelse.Contains("{FG.EfterBetalingsBelob}")) _systemSettings.OpgoerelsesMeddelelse = _systemSettings.OpgoerelsesMeddelelse.Replace("{FG.EfterBetalingsBelob}", _efterBetalingBelob == 0 ? "[INDTAST BELØB HER]" : _efterBetalingBelob.ToString());
 
                 if (_systemSettings.OpgoerelsesMeddelelse.Contains("{FG.EfterBetalingsAntal}")) _systemSettings.OpgoerelsesMeddelelse = _systemSettings.OpgoerelsesMeddelelse.Replace("{FG.EfterBetalingsAntal}", _efterBetalingAntalMaaneder == 0 ? "[INDTAST ANTAL MÅNEDER HER]" : _efterBetalingAntalMaaneder.ToString());
@@ -1219,9 +1219,8 @@ WHERE DSForbrugLeverandoerACRegnskabEjdUdgifterId = @DSForbrugLeverandoerACRegns
                 {
                     dateEdit.Properties.CalendarView = CalendarView.Default;
                     dateEdit.Properties.Mask.EditMask = "dd-MM-yyyy";
-                    // Each click on the editor resets it to the statement date, replacing whatever
-                    // date was there.
-                    if (_regnskabStatusModel.RegnskabDato.HasValue) dateEdit.EditValue = _regnskabStatusModel.RegnskabDato.Value.ToString("dd-MM-yyyy");
+                    // A click on the empty editor suggests the statement date; a chosen date stays.
+                    if (_regnskabStatusModel.RegnskabDato.HasValue && string.IsNullOrWhiteSpace(dateEdit.EditValue?.ToString())) dateEdit.EditValue = _regnskabStatusModel.RegnskabDato.Value.ToString("dd-MM-yyyy");
                 }
             }
             catch

@@ -181,9 +181,13 @@ namespace DevExpress.XtraEditors
         {
             _picker = Host(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd-MM-yyyy", ShowCheckBox = true, Checked = false });
             _picker.ValueChanged += (s, e) => UserValue(_picker.Checked ? (object)_picker.Value.Date : null);
-            // Mono's picker raises no ValueChanged when its check box is ticked or cleared.
-            _picker.MouseUp += (s, e) => { if (_picker.Checked != (EditValue != null)) UserValue(_picker.Checked ? (object)_picker.Value.Date : null); };
-            _picker.Click += (s, e) => OnClick(e);
+            // Mono's picker raises no ValueChanged when its check box is ticked or cleared, and no
+            // Click.
+            _picker.MouseUp += (s, e) =>
+            {
+                if (_picker.Checked != (EditValue != null)) UserValue(_picker.Checked ? (object)_picker.Value.Date : null);
+                OnClick(e);
+            };
         }
 
         public RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)PropertiesCore;

@@ -398,7 +398,20 @@ namespace ForbrugsConnect.Tests
             log = ProgramTests.Vent(main, () => NyLog(start), l => l.Contains("UPDATE DSForbrugLeverandoer"));
             Assert.Contains($"    @Id = 3{n}    @Navn = Techem{n}    @Endpoint = https://techem.example/api{n}    @KendeTegn = T{n}", log);
             Assert.Matches("Password><!\\[CDATA\\[[0-9a-f]{32}", log);
+            // The stored housing types are kept.
+            Assert.Contains("<BoligTyper>601</BoligTyper>", log);
+            foer = ProgramTests.PaaUi(main, () => liste.GridControl.DataSource);
             Assert.True(LukBesked("OK"));
+
+            // A stored endpoint that names no supplier (the box is locked for the user): no login,
+            // and the stored letter is kept.
+            ProgramTests.Vent(main, () => liste.GridControl.DataSource, kilde => !ReferenceEquals(kilde, foer));
+            start = StandIn.Log().Length;
+            form = Rediger(2);
+            PaaUi(main, () => Felt<TextEdit>(form, "txtEndpoint").EditValue = "https://forbrug.example/api");
+            Tryk(main, form, "BtnGetToken");
+            Assert.True(LukBesked("OK"));
+            Assert.Contains($"    @Endpoint = https://forbrug.example/api{n}    @KendeTegn = NULL{n}", NyLog(start));
             Luk(main, leverandoerer);
         }
 
@@ -484,6 +497,8 @@ namespace ForbrugsConnect.Tests
             PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageRegnskabStatus"));
             var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
             var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == 101), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == 101);
+            // Times in 24-hour form: midnight is 00.
+            Assert.Equal("20-01-2026 00:00:00", ProgramTests.PaaUi(main, () => status.GetRowCellDisplayText(raekke, "SendtDato")));
             PaaUi(main, () => status.FocusedRowHandle = raekke);
             DobbeltKlik(main, status);
             handling(Vindue<RegnskabStatusForm>());
@@ -496,6 +511,13 @@ namespace ForbrugsConnect.Tests
             var main = ProgramTests.Main();
             MedRegnskabStatus(main, form =>
             {
+                // A chosen settlement date stays when the field is clicked again.
+                var modtaget = Felt<DateEdit>(form, "dtAfregningModtaget");
+                PaaUi(main, () =>
+                {
+                    modtaget.EditValue = new DateTime(2026, 2, 10);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(modtaget, new object[] { EventArgs.Empty });
+                });
                 var start = StandIn.Log().Length;
                 Tryk(main, form, "BtnGodkendRegnskab");
                 Accepter(main, "Vælg ønsket dato for modtagelse af afregning");
@@ -503,8 +525,10 @@ namespace ForbrugsConnect.Tests
                 Assert.True(LukBesked("Yes"));
                 Assert.True(LukBesked("OK"));
                 var n = Environment.NewLine;
+                var log = NyLog(start);
                 // Aconto betalt is the sum of the tenants' payments in ACRegnskabLjr.
-                Assert.Contains($"    @AcRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 1{n}    @BelobBetalt = 14700{n}    @BelobForbrugt = 17250.75{n}    @ACRegnskabStatus = Godkendt", NyLog(start));
+                Assert.Contains($"    @AcRegnskabEjdId = 101{n}    @DSForbrugLeverandoerId = 1{n}    @BelobBetalt = 14700{n}    @BelobForbrugt = 17250.75{n}    @ACRegnskabStatus = Godkendt", log);
+                Assert.Contains("    @AfregningModtaget = 2026-02-10 00:00:00", log);
             });
         }
 
@@ -614,6 +638,14 @@ namespace ForbrugsConnect.Tests
             // The run's status, once FensaRex has answered.
             Assert.True(LukBesked());
             Assert.Contains("{\"AcRegnskabEjdId\":301,\"PeriodeFra\":\"2025-03-01T00:00:00+00:00\",\"PeriodeTil\":\"2025-03-31T00:00:00+00:00\"", StandIn.ServicesLog().Substring(start));
+
+            // Clearing the dates leaves them empty.
+            PaaUi(main, () =>
+            {
+                ProgramTests.Felt<BarEditItem>(main, "txtPeriodeFra").EditValue = null;
+                ProgramTests.Felt<BarEditItem>(main, "txtPeriodeTil").EditValue = null;
+            });
+            Assert.Null(ProgramTests.PaaUi(main, () => ProgramTests.Felt<BarEditItem>(main, "txtPeriodeTil").EditValue));
         }
 
         [Fact]
