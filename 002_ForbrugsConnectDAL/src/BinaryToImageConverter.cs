@@ -9,7 +9,8 @@ namespace ForbrugsConnectDAL
     {
         /// <summary>
         /// Returns null for null input, or for bytes that Image.FromStream rejects with
-        /// ArgumentException. Other exceptions still propagate.
+        /// ArgumentException. Other exceptions still propagate. The stream stays open for the
+        /// image's life, as Image.FromStream needs.
         /// </summary>
         public static Image ConvertToImageFromBinary(byte[] image)
         {
@@ -17,8 +18,8 @@ namespace ForbrugsConnectDAL
             try
             {
                 if (image == null) return null;
-                using (var inputstream = new MemoryStream(image))
-                    newImage = Image.FromStream(inputstream);
+                var inputstream = new MemoryStream(image);
+                newImage = Image.FromStream(inputstream);
             }
             catch (ArgumentException)
             {

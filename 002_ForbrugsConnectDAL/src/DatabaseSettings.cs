@@ -401,14 +401,14 @@ WHERE U.DSForbrugLeverandoerACRegnskabEjdId = @DSForbrugLeverandoerACRegnskabEjd
                                     Beskrivelse = reader.SafeGet<string>("Beskrivelse"),
                                     MomsJn = reader.SafeGet<string>("MomsJN").Equals("J"),
                                     Konto = reader.SafeGet<string>("Konto"),
-                                    Forbrugsenheder = reader.SafeGet<decimal>("Forbrugsenheder"),
+                                    Forbrugsenheder = reader.SafeGet<decimal?>("Forbrugsenheder"),
                                     BraendselsType = reader.SafeGet<string>("BraendselsType"),
                                     EnhedsType = reader.SafeGet<string>("EnhedsType"),
-                                    StartMaengde = reader.SafeGet<decimal>("StartMaengde"),
-                                    StartMaengdeBelob = reader.SafeGet<decimal>("StartMaengdeBelob"),
+                                    StartMaengde = reader.SafeGet<decimal?>("StartMaengde"),
+                                    StartMaengdeBelob = reader.SafeGet<decimal?>("StartMaengdeBelob"),
                                     StartMaengdeDato = reader.SafeGet<DateTime?>("StartMaengdeDato"),
-                                    SlutMaengde = reader.SafeGet<decimal>("SlutMaengde"),
-                                    SlutMaengdeBelob = reader.SafeGet<decimal>("SlutMaengdeBelob"),
+                                    SlutMaengde = reader.SafeGet<decimal?>("SlutMaengde"),
+                                    SlutMaengdeBelob = reader.SafeGet<decimal?>("SlutMaengdeBelob"),
                                     SlutMaengdeDato = reader.SafeGet<DateTime?>("SlutMaengdeDato"),
                                     Co2UdledningsMaengde = reader.SafeGet<decimal?>("Co2UdledningsMaengde"),
                                     PrimaerUdgiftJn = reader.SafeGet<string>("PrimaerUdgiftJN") == "J" ? "J" : "N",
@@ -1028,8 +1028,8 @@ else
 		{
 		    // The DELETE is scoped to both ids, so a line id that belongs to another account is
 		    // not removed. A line id of 0 leads to a plain insert, unless a row with that id
-		    // exists. The two statements run without a transaction, so a failed INSERT leaves the
-		    // old line deleted.
+		    // exists. The two statements run in one transaction, so a failed INSERT keeps the old
+		    // line.
 		    var sql = @"
    DELETE FROM DSForbrugLeverandoerACRegnskabEjdUdgifter
    WHERE DSForbrugLeverandoerACRegnskabEjdId = @DSForbrugLeverandoerACRegnskabEjdId
@@ -1085,7 +1085,8 @@ SELECT SCOPE_IDENTITY()";
 				{
 					conn.Open();
 
-					using (sc = new SqlCommand(sql, conn))
+					using (var tran = conn.BeginTransaction())
+					using (sc = new SqlCommand(sql, conn, tran))
 					{
 						sc.Parameters.Add("@DSForbrugLeverandoerACRegnskabEjdId", SqlDbType.Int).Value = regnskabUdgift.DsForbrugLeverandoerAcRegnskabEjdId;
 						sc.Parameters.Add("@DSForbrugLeverandoerACRegnskabEjdUdgifterId", SqlDbType.Int).Value = regnskabUdgift.DsForbrugLeverandoerAcRegnskabEjdUdgifterId;
@@ -1110,7 +1111,9 @@ SELECT SCOPE_IDENTITY()";
 					    sc.Parameters.Add("@PrimaerUdgiftJN", SqlDbType.VarChar).Value = string.IsNullOrWhiteSpace(regnskabUdgift.PrimaerUdgiftJn) ? "N" : regnskabUdgift.PrimaerUdgiftJn.ToUpper();
 						sc.Parameters.Add("@ProduktionsAnlaeg", SqlDbType.VarChar).Value = regnskabUdgift.ProduktionsAnlaeg ?? (object)DBNull.Value;
 
-                        return Convert.ToInt32(sc.ExecuteScalar());
+                        var id = Convert.ToInt32(sc.ExecuteScalar());
+                        tran.Commit();
+                        return id;
 					}
 				}
 			}

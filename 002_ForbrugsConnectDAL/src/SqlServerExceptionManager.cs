@@ -94,7 +94,7 @@ namespace ForbrugsConnectDAL
             LastException = CreateDbException(ex, cmd, exceptionMsg);
             try
             {
-                EventLogHandler.WriteToEventLog(string.Format("{0}", Instance.LastException), EventLogEntryType.Error);
+                EventLogHandler.WriteToEventLog(string.Format("{0}", LastException), EventLogEntryType.Error);
             }
             catch
             {

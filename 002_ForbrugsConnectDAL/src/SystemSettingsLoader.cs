@@ -73,8 +73,8 @@ namespace ForbrugsConnectDAL
         }
 
         /// <summary>
-        /// Writes settings under the same three keys Load reads. Exceptions are only written to the
-        /// console, so the caller is never told the save failed.
+        /// Writes settings under the same three keys Load reads. Exceptions are written to the
+        /// console and passed on, so the caller is told the save failed.
         /// </summary>
         public void Save(SystemSettings settings)
         {
@@ -119,6 +119,7 @@ IF NOT EXISTS(SELECT * FROM DSSetting (NOLOCK) WHERE Program = @Program AND Klas
             catch (Exception exe)
             {
                 Console.WriteLine(exe);
+                throw;
             }
 
            

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using ForbrugsConnectDAL;
 using ForbrugsConnectDAL.Model;
@@ -62,11 +64,25 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
-        public void SystemSettingsLoader_LaeserXmlFraDsSetting()
+        public void SystemSettingsLoader_LaeserXmlFraDsSettingOgEnFejletGemningSigerFra()
         {
             var settings = new SystemSettingsLoader(StandIn.DbId, "ForbrugsConnect").Load();
             Assert.Equal(701, settings.NoteTypeBilled);
             Assert.Equal("Vand", settings.RegnskabTyper[1].RegnskabTypeTekst);
+
+            // A database that can't be reached.
+            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(StandIn.Root, "stubs", "SqlServer", "dbid.sh")}\" Lukket 1") { UseShellExecute = false }).WaitForExit();
+            Assert.ThrowsAny<Exception>(() => new SystemSettingsLoader("Lukket", "ForbrugsConnect").Save(settings));
+        }
+
+        [Fact]
+        public void Udgift_TommeMaengderLaesesOgGemmesIgenSomNull()
+        {
+            var udgift = Db.HentRegnskabUdgifter(21).Single();
+            Assert.Null(udgift.StartMaengde);
+            var start = StandIn.Log().Length;
+            Db.SaveRegnskabUdgift(udgift);
+            Assert.Contains($"    @StartMaengde = NULL{Environment.NewLine}    @StartMaengdeBelob = NULL", StandIn.Log().Substring(start));
         }
 
         [Fact]

@@ -488,15 +488,15 @@ namespace ForbrugsConnect.Tests
         }
 
         /// <summary>
-        /// Opens Varme 2025 (101) from the Regnskab status page with a double-click, hands its
-        /// RegnskabStatusForm on, and goes back to the first page.
+        /// Opens an account, Varme 2025 (101) unless told, from the Regnskab status page with a
+        /// double-click, hands its RegnskabStatusForm on, and goes back to the first page.
         /// </summary>
-        private static void MedRegnskabStatus(Form main, Action<RegnskabStatusForm> handling)
+        private static void MedRegnskabStatus(Form main, Action<RegnskabStatusForm> handling, int regnskab = 101)
         {
             var ribbon = ProgramTests.Felt<RibbonControl>(main, "ribbonControlRegnskabStatus");
             PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageRegnskabStatus"));
             var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
-            var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == 101), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == 101);
+            var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == regnskab), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == regnskab);
             // Times in 24-hour form: midnight is 00.
             Assert.Equal("20-01-2026 00:00:00", ProgramTests.PaaUi(main, () => status.GetRowCellDisplayText(raekke, "SendtDato")));
             PaaUi(main, () => status.FocusedRowHandle = raekke);
@@ -574,6 +574,19 @@ namespace ForbrugsConnect.Tests
                 server.SetValue(indstillinger, gemtServer);
                 protokol.SetValue(indstillinger, gemtProtokol);
             }
+        }
+
+        [Fact]
+        public void RegnskabStatus_WisehomeUdgiftViserBraendselstypensNavn()
+        {
+            var main = ProgramTests.Main();
+            MedRegnskabStatus(main, form =>
+            {
+                var udgifter = Felt<GridView>(form, "gridViewRegnskabOmkostninger");
+                ProgramTests.Vent(main, () => udgifter.RowCount, r => r == 1);
+                Assert.Equal("Træpiller", ProgramTests.PaaUi(main, () => udgifter.GetRowCellDisplayText(0, "BraendselsType")));
+                Luk(main, form);
+            }, 201);
         }
 
         [Fact]

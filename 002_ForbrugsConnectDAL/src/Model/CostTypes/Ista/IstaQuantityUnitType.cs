@@ -37,7 +37,7 @@ namespace ForbrugsConnectDAL.Model.CostTypes.Ista
                 {"WATTS", "Watt"},
                 {"YEARS", "År"},
                 {"MONTHS", "Måneder"},
-                {"DAYS", "Graddage"},
+                {"DAYS", "Dage"},
                 {"DEGREE_DAYS", "Graddage"},
                 {"STROKES", "Tællerslag"},
                 {"KJPRSEC", "KJPRSEC"},

@@ -20,7 +20,7 @@ namespace ForbrugsConnectDAL.Model.CostTypes.Wisehome
                 {"heat_pump", "Varmepumpe"},
                 {"heating_oil", "Fyringsolie"},
                 {"natural_gas", "Naturgas"},
-                {"wood_pellets ", "Træpiller"}
+                {"wood_pellets", "Træpiller"}
 
             };
         }
