@@ -16,7 +16,7 @@ namespace ForbrugsConnectDbSetup
         /// distinct, comparable value.
         /// </summary>
         public const string DsForbrugGetMinBygningIdFunctionVersion = "--Version001";
-        public const string DsForbrugHentLejerAcontoSaldoFunctionVersion = "--Version002";
+        public const string DsForbrugHentLejerAcontoSaldoFunctionVersion = "--Version003";
         public const string EjendommeStoredProcedureVersion = "--Version007";
         public const string MineEjendommeStoredProcedureVersion = "--Version006";
         public const string RegnskaberFraEjendomStoredProcedureVersion = "--Version015";
@@ -127,7 +127,7 @@ namespace ForbrugsConnectDbSetup
         public static string EksternReferenceTriggerVersion = "--Version001";
 
         public static string ForrStatTriggerName = "tiud_ForrStat_DSForbrugLeverandoerACRegnskabEjd";
-        public static string ForrStatTriggerVersion = "--Version001";
+        public static string ForrStatTriggerVersion = "--Version002";
 
         public static string AcRegnskabEjdTriggerName = "tiud_ACRegnskabEjd_DSForbrugsConnect";
         /// <summary>

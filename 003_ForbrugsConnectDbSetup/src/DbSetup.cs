@@ -27,7 +27,7 @@ namespace ForbrugsConnectDbSetup
                 new SpInfo{SpFuncName = "Ejendomme", SpName = DbName.EjendommeStoredProcedureName ,SpVersion = "--Version007"}
                 ,new SpInfo{SpFuncName = "MineEjendomme", SpName = DbName.MineEjendommeStoredProcedureName ,SpVersion = "--Version006"}
                 ,new SpInfo{SpFuncName = "RegnskaberFraEjendom", SpName = DbName.RegnskaberFraEjendomStoredProcedureName ,SpVersion = "--Version015"}
-                ,new SpInfo{SpFuncName = "RegnskabBelober", SpName = DbName.RegnskabBeloberStoredProcedureName ,SpVersion = "--Version004"}
+                ,new SpInfo{SpFuncName = "RegnskabBelober", SpName = DbName.RegnskabBeloberStoredProcedureName ,SpVersion = "--Version005"}
                 ,new SpInfo{SpFuncName = "RegnskabInfo", SpName = DbName.RegnskabInfoStoredProcedureName ,SpVersion = "--Version006"}
                 ,new SpInfo{SpFuncName = "TotalLejerForbrug", SpName = DbName.TotalLejerForbrugStoredProcedureName ,SpVersion = "--Version004"}
                 ,new SpInfo{SpFuncName = "OpkraevningTyper", SpName = DbName.OpkraevningTyperStoredProcedureName ,SpVersion = "--Version001"}
@@ -36,9 +36,9 @@ namespace ForbrugsConnectDbSetup
                 ,new SpInfo{SpFuncName = "RegnskabLejere", SpName = DbName.RegnskabLejereStoredProcedureName ,SpVersion = "--Version001"}
                 ,new SpInfo{SpFuncName = "RegnskabTyper", SpName = DbName.RegnskabTyperStoredProcedureName ,SpVersion = "--Version001"}
                 ,new SpInfo{SpFuncName = "HentLeverandoer", SpName = DbName.HentLeverandoerStoredProcedureName ,SpVersion = "--Version005"}
-                ,new SpInfo{SpFuncName = "OpretLeverandoer", SpName = DbName.OpretLeverandoerStoredProcedureName ,SpVersion = "--Version005"}
+                ,new SpInfo{SpFuncName = "OpretLeverandoer", SpName = DbName.OpretLeverandoerStoredProcedureName ,SpVersion = "--Version006"}
                 ,new SpInfo{SpFuncName = "SletLeverandoer", SpName = DbName.SletLeverandoerStoredProcedureName ,SpVersion = "--Version001"}
-                ,new SpInfo{SpFuncName = "RedigerLeverandoer", SpName = DbName.RedigerLeverandoerStoredProcedureName ,SpVersion = "--Version003"}
+                ,new SpInfo{SpFuncName = "RedigerLeverandoer", SpName = DbName.RedigerLeverandoerStoredProcedureName ,SpVersion = "--Version004"}
                 ,new SpInfo{SpFuncName = "HentLeverandoerForAcRegnsabEjd", SpName = DbName.HentLeverandoerForAcRegnskabEjdStoredProcedureName ,SpVersion = "--Version001"}
                 ,new SpInfo{SpFuncName = "OpretBoligPos", SpName = DbName.OpretBoligPosStoredProcedureName ,SpVersion = "--Version005"}
                 ,new SpInfo{SpFuncName = "OpretNote", SpName = DbName.OpretNoteStoredProcedureName ,SpVersion = "--Version001"}
@@ -528,7 +528,7 @@ CREATE TABLE [dbo].[{DbName.DsForbrugLeverandoerAcRegnskabEjdTableName}](
 	[SpoergBrugerJN] [dbo].[JaNej] NULL,
 	[DefaultJaJN] [dbo].[JaNej] NULL,
 	[OpgoerelsesMeddelelse] [dbo].[Memo] NULL,
-	[BruttoRegnskabJN] [dbo].[JaNej] NOT NULL
+	[BruttoRegnskabJN] [dbo].[JaNej] NOT NULL DEFAULT 'J'
 ) ON [PRIMARY]";
                 ExecuteQuery(sql, DbName.DsForbrugLeverandoerAcRegnskabEjdTableName);
             }
@@ -636,7 +636,7 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
             if (action1 == ProcedureHandlingType.Recreate) ExecuteQuery($"DROP FUNCTION dbo.{DbName.DsForbrugGetMinBygningIdFunctionName}", $"Drop FUNCTION {DbName.DsForbrugGetMinBygningIdFunctionName}");
             if (action1 is ProcedureHandlingType.Recreate or ProcedureHandlingType.Create) ExecuteQuery(GetMinBygningIdFunctionSql(), nameof(GetMinBygningIdFunctionSql));
 
-            var action2 = SettingsExists(DbName.DsForbrugHentLejerAcontoSaldoFunctionName, "FN", "--Version002");
+            var action2 = SettingsExists(DbName.DsForbrugHentLejerAcontoSaldoFunctionName, "FN", "--Version003");
             if (action2 == ProcedureHandlingType.Recreate) ExecuteQuery($"DROP FUNCTION dbo.{DbName.DsForbrugHentLejerAcontoSaldoFunctionName}", $"Drop FUNCTION {DbName.DsForbrugHentLejerAcontoSaldoFunctionName}");
             if (action2 is ProcedureHandlingType.Recreate or ProcedureHandlingType.Create) ExecuteQuery(GetLejerAcontoSaldoFunctionSql(), nameof(GetLejerAcontoSaldoFunctionSql));
 
@@ -1162,12 +1162,12 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
         public string HentRedigerLeverandoerSql()
         {
             var sql = new StringBuilder();
-            sql.AppendLine("--Version003");
+            sql.AppendLine("--Version004");
             sql.AppendLine($"CREATE PROCEDURE [dbo].[{DbName.RedigerLeverandoerStoredProcedureName}]");
             sql.AppendLine("@Id RecordId,");
             sql.AppendLine("@Navn Tekst,");
             sql.AppendLine("@Endpoint VARCHAR(100),");
-            sql.AppendLine("@Data VARCHAR(1000)");
+            sql.AppendLine("@Data VARCHAR(MAX)");
             sql.AppendLine("AS");
             sql.AppendLine("BEGIN");
             sql.AppendLine("");
@@ -1200,9 +1200,9 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
         public string HentOpretLeverandoerSql()
         {
             var sql = new StringBuilder();
-            sql.AppendLine("--Version005");
+            sql.AppendLine("--Version006");
             sql.AppendLine($"CREATE PROCEDURE [dbo].[{DbName.OpretLeverandoerStoredProcedureName}]");
-            sql.AppendLine(" ( @Navn VARCHAR(40) ,@EndPoint VARCHAR(100), @Data VARCHAR(1000),@SendEmailAdresserNJ VARCHAR(1),@SendTelefonNumreNJ VARCHAR(1) )");
+            sql.AppendLine(" ( @Navn VARCHAR(40) ,@EndPoint VARCHAR(100), @Data VARCHAR(MAX),@SendEmailAdresserNJ VARCHAR(1),@SendTelefonNumreNJ VARCHAR(1) )");
             sql.AppendLine("AS");
             sql.AppendLine("BEGIN");
             sql.AppendLine("INSERT INTO [dbo].[DSForbrugLeverandoer]");
@@ -1410,13 +1410,13 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
         public string HentRegnskabBeloberSql()
         {
             var sql = new StringBuilder();
-            sql.AppendLine("--Version004");
+            sql.AppendLine("--Version005");
             sql.AppendLine($"CREATE PROCEDURE [dbo].[{DbName.RegnskabBeloberStoredProcedureName}] (@acRegnskabEjdId int, @hentForbrug int , @aarTilbage int)");
             sql.AppendLine("AS ");
             sql.AppendLine("BEGIN");
             sql.AppendLine("DECLARE @Ids table (id INT);");
             sql.AppendLine("DECLARE @ACRegnskabForrige INT; ");
-            sql.AppendLine("DECLARE @Counter INT; ");
+            sql.AppendLine("DECLARE @Counter INT = 1; ");
             sql.AppendLine("");
             sql.AppendLine("SELECT @ACRegnskabForrige = ACRegnskabForrige FROM ACRegnskabEjd WHERE ACRegnskabEjdId = @ACRegnskabEjdId");
             sql.AppendLine("   INSERT INTO @Ids(id) VALUES (@ACRegnskabEjdId)");
@@ -2511,7 +2511,7 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
 
         /// <summary>
         /// The first ForrStat row for an account sets status 'Startet' only while the status is
-        /// NULL.
+        /// NULL; deleting it clears a status that is still 'Startet'.
         /// </summary>
         public string ForrStatTriggerSql()
         {
@@ -2536,7 +2536,7 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
             sql.AppendLine("        From DSForbrugLeverandoerACRegnskabEjd AC");
             sql.AppendLine("        Join Deleted Del on Del.RecordId = AC.AcRegnskabEjdId");
             sql.AppendLine("");
-            sql.AppendLine("        Where AC.ACRegnskabStatus IS NULL");
+            sql.AppendLine("        Where AC.ACRegnskabStatus = 'Startet'");
             sql.AppendLine("        AND Del.TabelNavn = 'ACREGNSKABEJD'");
             sql.AppendLine("");
             sql.AppendLine("        AND NOT EXISTS(SELECT * FROM Inserted Ins WHERE Ins.ForrStatID = Del.ForrStatID)");
@@ -2659,15 +2659,15 @@ CREATE TABLE [dbo].[{DbName.DsForbrugStraksAfregningTableName}](
         public string GetLejerAcontoSaldoFunctionSql()
         {
             StringBuilder sql = new StringBuilder();
-            sql.AppendLine("--Version002");
+            sql.AppendLine("--Version003");
             sql.AppendLine($"CREATE FUNCTION [dbo].[{DbName.DsForbrugHentLejerAcontoSaldoFunctionName}]");
             sql.AppendLine("(@AcRegnskabEjdId INT, @LejerId INT)");
             sql.AppendLine("");
-            sql.AppendLine("RETURNS decimal");
+            sql.AppendLine("RETURNS decimal(18,2)");
             sql.AppendLine("AS");
             sql.AppendLine("    BEGIN");
             sql.AppendLine("");
-            sql.AppendLine("      declare @sum decimal");
+            sql.AppendLine("      declare @sum decimal(18,2)");
             sql.AppendLine("      select @sum = (select sum(P.belob) from BoligPos P (NOLOCK)");
             sql.AppendLine("              JOIN ACRegnskabEjd AC (NOLOCK) on ACRegnskabEjdId = @AcRegnskabEjdId");
             sql.AppendLine("      Where P.TabelNavn = 'LEJER' and P.RecordId = @LejerId");
