@@ -52,9 +52,24 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
-        public void ReadArchive_AfviserDataUdenSignatur()
+        public void ReadArchive_AfviserDataUdenSignaturOgEtAfkortetArkiv()
         {
             Assert.Throws<Exception>(() => DelphiStreamUtil.ReadArchive(new MemoryStream(new byte[] { 1, 2, 3, 4, 5 })));
+            var arkiv = new BrData { Tekst("Indstillinger", "Database=Valdafen\r\nBogfor=J\r\n") }.ToBytes();
+            Assert.Throws<IOException>(() => DelphiStreamUtil.ReadArchive(new MemoryStream(arkiv, 0, arkiv.Length - 3)));
+        }
+
+        [Fact]
+        public void ForrstatData_SaveLaesesTilbageAfLoadFromStream()
+        {
+            var data = new ForrstatData();
+            data.LoadFromStream(new MemoryStream(new BrData { Tekst("Indstillinger", "Bogfor=J\r\n"), Tekst("Tom", "") }.ToBytes()));
+
+            var laest = new ForrstatData();
+            laest.LoadFromStream(data.Save());
+
+            Assert.Equal(new[] { "Indstillinger", "Tom" }, laest.Select(o => o.Key));
+            Assert.Equal("Bogfor=J\r\n", laest[0].Value.Data);
         }
 
         [Fact]

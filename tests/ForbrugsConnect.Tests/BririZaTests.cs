@@ -39,12 +39,16 @@ namespace ForbrugsConnect.Tests
         [Fact]
         public void NoteImport_SenderNotenMedSineVaerdier()
         {
-            var note = new Note { NoteId = 777, TabelNavn = "LEJER", RecordId = 12, Dato = new DateTime(2025, 3, 1), BrugerInit = "ANNE", NoteRTF = new byte[] { 1, 2 }, OprettetAf = "ANNE", RettetAf = "ANNE", OprettetDato = new DateTime(2025, 3, 1), RettetDato = new DateTime(2025, 3, 1) };
+            // A note read from a row without RTF data or file name.
+            var note = new Note { NoteId = 777, TabelNavn = "LEJER", RecordId = 12, Dato = new DateTime(2025, 3, 1), BrugerInit = "ANNE", NoteRTF = null, Filnavn = null, OprettetAf = "ANNE", RettetAf = "ANNE", OprettetDato = new DateTime(2025, 3, 1), RettetDato = new DateTime(2025, 3, 1) };
+            var start = StandIn.Log().Length;
 
             new NoteImport(Db.Connectionstring, note).Import();
 
             var n = Environment.NewLine;
-            Assert.Contains($"    @noteid = 777{n}    @tabelnavn = LEJER{n}    @recordid = 12{n}    @dato = 2025-03-01 00:00:00", StandIn.Log());
+            var log = StandIn.Log().Substring(start);
+            Assert.Contains($"    @noteid = 777{n}    @tabelnavn = LEJER{n}    @recordid = 12{n}    @dato = 2025-03-01 00:00:00", log);
+            Assert.Contains("    @MIMEType = text/richtext", log);
         }
 
         [Fact]
@@ -81,7 +85,7 @@ namespace ForbrugsConnect.Tests
         }
 
         [Fact]
-        public void Fraflytningsguide_GemmerKopienMedDefinitionensBreveOgKraeverEnFraflytningsdato()
+        public void Fraflytningsguide_GemmerKopienMedDefinitionensBreveOgKraeverEnFraflytningsdatoOgEnBoende()
         {
             var guide = new FraflytningsGuideClass(Db.Server, Db.Database, Db.UserName, Db.Password, false);
             var start = StandIn.Log().Length;
@@ -100,6 +104,10 @@ namespace ForbrugsConnect.Tests
             Assert.Equal(5, arkiv.GetProperty("LejerL", "Brev1Nr").PropValue);
             Assert.Equal(7, arkiv.GetProperty("LejerL", "BrevOpsigelseNr").PropValue);
             Assert.Equal(false, arkiv.GetProperty("Fase1", "Done").PropValue);
+
+            // Tenant 4008 on lease 7, whose latest row is already an empty period (9).
+            var tomgang = guide.StartGuide(new Fraflytningsdata { LejerId = 4008, FraflytningDato = new DateTime(2026, 3, 31), BrugerInit = "ANNE" });
+            Assert.Contains("Aktuelle Lejer har ikke et boende lejernr.: '1-10-7-9'", string.Join(" ", tomgang.Select(b => b.Message)));
         }
 
         /// <summary>

@@ -445,9 +445,8 @@ namespace KonvBririZaToolbox.BrReader
 
             if (item == 0)
             {
-                // Here the fg and navn parameters fill the second and third columns, the reverse
-                // of the insert in CopyToDatabase.
-                string sqlformattedday = $"insert into ForrDef VALUES({id}, @fg, @navn, null, null, null, null)";
+                // Column order is positional, as in CopyToDatabase: id, navn, fg, then nulls.
+                string sqlformattedday = $"insert into ForrDef VALUES({id}, @navn, @fg, null, null, null, null)";
 
                 using (var conn = _ioccontainer.Create<SqlConnection>())
                 {

@@ -62,7 +62,9 @@ namespace KonvBririZaToolbox.BrReader
                 if (streamLength > 0)
                 {
                     byte[] buffer = new byte[streamLength];
-                    arkivStream.Read(buffer, 0, streamLength);
+                    // A record that declares more bytes than remain is refused.
+                    if (arkivStream.Read(buffer, 0, streamLength) != streamLength)
+                        throw new IOException(string.Format(ValdafenDelphiSysArkiv.Constants.SSkulleLaeseMenArkivStreamSizeErK, streamLength, arkivStream.Length));
                     z.ObjektStream.Write(buffer, 0, streamLength);
                 }
 

@@ -166,7 +166,7 @@ namespace KonvBririZaToolbox.BrReader
 			using (var conn = _ioccontainer.Create<SqlConnection>())
 			{
 				conn.Open();
-				var data = GetLatestArchive(conn, GetForrDefId(conn, selskabNr, ejendomNr, lejemaalNr, lejerNr), selskabNr, ejendomNr, lejemaalNr);
+				var data = GetLatestArchive(conn, GetForrDefId(conn, selskabNr, ejendomNr, lejemaalNr, lejerNr), selskabNr, ejendomNr, lejemaalNr, 2);
 				conn.Close();
 				return data;
 			}
@@ -584,14 +584,14 @@ namespace KonvBririZaToolbox.BrReader
 							else
 								updateForrstatCmd.Parameters.AddWithValue("LejerId", lejerId);
 							updateForrstatCmd.Parameters.AddWithValue("Dato", DateTime.Now);
-							updateForrstatCmd.Parameters.AddWithValue("forrstatcopyfromid", forrstatcopyfromid);
+							updateForrstatCmd.Parameters.AddWithValue("forrstatcopyfromid", (object)forrstatcopyfromid ?? DBNull.Value);
 							// The new ForrStat takes its ForrDefId, ForretningsGang and archive
 							// from the record named by forrstatcopyfromid. If that id is null or
 							// unknown, these columns come out null.
-							updateForrstatCmd.CommandText = string.Format(@"
+							updateForrstatCmd.CommandText = @"
                             DECLARE @ForrStatId ForrStatId;
                             EXEC sp_GetNextId 'FORRSTAT', 1, @ForrStatId OUT;
-                            DECLARE @ForrDefID int = (select forrdefid from forrstat (NOLOCK) where forrstatid = {0});
+                            DECLARE @ForrDefID int = (select forrdefid from forrstat (NOLOCK) where forrstatid = @forrstatcopyfromid);
 
                             -- This might break in the future, since the sp_AktForrDef uses SELECT *
                             DECLARE @forrDef TABLE (
@@ -635,7 +635,7 @@ namespace KonvBririZaToolbox.BrReader
                             );
 
                             SELECT @ForrStatId;
-                        ",forrstatcopyfromid);
+                        ";
 
 							// The cast to int requires the procedure to return an int-compatible
 							// id; the lease row insert and this insert commit together or not at
@@ -691,8 +691,8 @@ namespace KonvBririZaToolbox.BrReader
 
 						lejerId = reader.GetInt32(0);
 						reader.Close();
-						// Only an even latest LejerNr is validated as resident; an odd one passes
-						// without any check and the copy goes to that row's LejerId.
+						// Only an even latest LejerNr is a resident; an odd one (an empty period)
+						// is refused.
 						if (existingLejerNr % 2 == 0 )
 						{
 							if (existingLejerNr != lejerNr)
@@ -705,6 +705,10 @@ namespace KonvBririZaToolbox.BrReader
 							// aborts the copy.
 							if (new int[] { 2, 3 }.Contains(kode.KodeTabelGruppe) == false)
 								throw new Exception($"Aktuelle Lejer '{selskabNr}-{ejendomNr}-{lejemaalNr}-{existingLejerNr}{Environment.NewLine}'skal være boende, aktuelt '{kode.KodeTekst}'");
+						}
+						else
+						{
+							throw new Exception($"Aktuelle Lejer har ikke et boende lejernr.: '{selskabNr}-{ejendomNr}-{lejemaalNr}-{existingLejerNr}'");
 						}
 					}
 					else
@@ -728,11 +732,11 @@ namespace KonvBririZaToolbox.BrReader
 							else
 								updateForrstatCmd.Parameters.AddWithValue("LejerId", lejerId);
 							updateForrstatCmd.Parameters.AddWithValue("Dato", DateTime.Now);
-							updateForrstatCmd.Parameters.AddWithValue("forrstatcopyfromid", forrstatcopyfromid);
-							updateForrstatCmd.CommandText = string.Format(@"
+							updateForrstatCmd.Parameters.AddWithValue("forrstatcopyfromid", (object)forrstatcopyfromid ?? DBNull.Value);
+							updateForrstatCmd.CommandText = @"
                             DECLARE @ForrStatId ForrStatId;
                             EXEC sp_GetNextId 'FORRSTAT', 1, @ForrStatId OUT;
-                            DECLARE @ForrDefID int = (select forrdefid from forrstat (NOLOCK) where forrstatid = {0});
+                            DECLARE @ForrDefID int = (select forrdefid from forrstat (NOLOCK) where forrstatid = @forrstatcopyfromid);
 
                             -- This might break in the future, since the sp_AktForrDef uses SELECT *
                             DECLARE @forrDef TABLE (
@@ -776,7 +780,7 @@ namespace KonvBririZaToolbox.BrReader
                             );
 
                             SELECT @ForrStatId;
-                        ", forrstatcopyfromid);
+                        ";
 
 							var forrstatId = (int)updateForrstatCmd.ExecuteScalar();
 							transaction.Commit();
@@ -835,7 +839,7 @@ namespace KonvBririZaToolbox.BrReader
                                     WHERE SelskabNr = @SelskabNr AND EjendomNr = @EjendomNr AND LejemaalNr = @LejemaalNr
 	                            ) LejerNr,
 	                            (
-                                    SELECT KodeId
+                                    SELECT top 1 KodeId
                                     FROM Kode (NOLOCK)
                                     WHERE KodeTabel = 'LejerStatus' AND KodeTabelGruppe = 2
 	                            ) LejerStatus,
@@ -967,8 +971,8 @@ namespace KonvBririZaToolbox.BrReader
 						if (!reader.Read())
 							return null;
 
-						// A NULL archive column makes this cast throw instead of returning null.
-						return (byte[])reader["ForrStatArkiv"];
+						// A NULL archive column gives null.
+						return reader["ForrStatArkiv"] as byte[];
 					}
 				}
 				finally
@@ -1248,10 +1252,10 @@ select top 1 * from
 		}
 
 		/// <summary>
-		/// Newest group 1 archive for the exact lease with the given definition, chosen by the
-		/// highest ForrStatId.
+		/// Newest archive of the flow group (1 unless told) for the exact lease with the given
+		/// definition, chosen by the highest ForrStatId.
 		/// </summary>
-		private byte[] GetLatestArchive(SqlConnection connection, int forrDefId, int selskabNr, int ejendomNr, int lejemaalNr)
+		private byte[] GetLatestArchive(SqlConnection connection, int forrDefId, int selskabNr, int ejendomNr, int lejemaalNr, int kodetabelgruppe = 1)
 		{
 			if (connection.State != ConnectionState.Open)
 			{
@@ -1264,13 +1268,14 @@ select top 1 * from
 				cmd.Parameters.AddWithValue("SelskabNr", selskabNr);
 				cmd.Parameters.AddWithValue("EjendomNr", ejendomNr);
 				cmd.Parameters.AddWithValue("LejemaalNr", lejemaalNr);
+				cmd.Parameters.AddWithValue("KodeTabelGruppe", kodetabelgruppe);
 				cmd.CommandText = @"
                     SELECT TOP 1 fs.ForrStatArkiv
                     FROM Lejer l (NOLOCK)
                     JOIN ForrStat fs (NOLOCK) ON fs.RecordId = l.LejerID
                     WHERE fs.ForrDefId = @ForrDefId
                       AND fs.ForretningsGang in ( select kodeid from Kode (NOLOCK)
-                                                where KodeTabelGruppe = 1
+                                                where KodeTabelGruppe = @KodeTabelGruppe
                                                 and kodetabel = 'FORRETNINGSGANG')
                       AND l.SelskabNr = @SelskabNr
                       AND l.EjendomNr = @EjendomNr

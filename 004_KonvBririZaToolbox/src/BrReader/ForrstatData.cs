@@ -38,7 +38,8 @@ namespace KonvBririZaToolbox.BrReader
                 if (streamLength > 0)
                 {
                     byte[] buffer = new byte[streamLength];
-                    arkivStream.Read(buffer, 0, streamLength);
+                    if (arkivStream.Read(buffer, 0, streamLength) != streamLength)
+                        throw new IOException(string.Format(ValdafenDelphiSysArkiv.Constants.SSkulleLaeseMenArkivStreamSizeErK, streamLength, arkivStream.Length));
                     ny.ObjektStream.Write(buffer, 0, streamLength);
                 }
 
@@ -58,8 +59,8 @@ namespace KonvBririZaToolbox.BrReader
         }
 
         /// <summary>
-        /// Writes only the signature and each object's type, Id and Caption, with no length or
-        /// content, so ReadArchive cannot read the result back.
+        /// Writes the signature and each object's type, Id, Caption, length and content, the
+        /// layout LoadFromStream reads, and returns the stream at its start.
         /// </summary>
         public Stream Save()
         {
@@ -72,7 +73,11 @@ namespace KonvBririZaToolbox.BrReader
                 ValdafenDelphiSysStream.StreamWriteInteger(story, Convert.ToInt32(z.Value.ObjektType));
                 ValdafenDelphiSysStream.StreamWriteStr(story, z.Value.Id);
                 ValdafenDelphiSysStream.StreamWriteStr(story, z.Value.Caption);
+                ValdafenDelphiSysStream.StreamWriteInteger(story, Convert.ToInt32(z.Value.ObjektStream.Length));
+                z.Value.ObjektStream.Position = 0;
+                z.Value.ObjektStream.CopyTo(story);
             }
+            story.Position = 0;
             return story;
         }
 

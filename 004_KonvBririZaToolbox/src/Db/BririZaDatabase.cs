@@ -543,7 +543,8 @@ namespace KonvBririZaToolbox.Db
             }
             else
             {
-                return Convert.ToDateTime(value);
+                // The whole days of a Delphi date, counted from 30 December 1899.
+                return DateTime.FromOADate(Convert.ToInt32(value));
             }
         }
 
@@ -881,8 +882,8 @@ namespace KonvBririZaToolbox.Db
 
 
         /// <summary>
-        /// Returns the rows affected as reported by SQL Server. An exception skips Close and leaves
-        /// DbConnection open, so the next Open here throws.
+        /// Returns the rows affected as reported by SQL Server. DbConnection is closed again also
+        /// after an exception.
         /// </summary>
         public int UpdateDB(string sql)
         {
@@ -890,11 +891,17 @@ namespace KonvBririZaToolbox.Db
             using (SqlCommand cmd = new SqlCommand(sql, con))
             {
                 con.Open();
-                cmd.CommandTimeout = 480;
-                cmd.CommandType = CommandType.Text;
-                int amount = cmd.ExecuteNonQuery();
-                con.Close();
-                return amount;
+                try
+                {
+                    cmd.CommandTimeout = 480;
+                    cmd.CommandType = CommandType.Text;
+                    int amount = cmd.ExecuteNonQuery();
+                    return amount;
+                }
+                finally
+                {
+                    con.Close();
+                }
             }
         }
     }

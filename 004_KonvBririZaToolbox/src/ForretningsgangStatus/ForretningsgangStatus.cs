@@ -138,8 +138,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                         ForrDefId = dataReader.GetInt32(1);
                         RecordId = dataReader.GetInt32(2);
 
-                        // LoadFromStream appends to this list without clearing it, so loading
-                        // twice into the same instance doubles the folders.
+                        // LoadFromStream replaces the folders this instance held.
                         LoadFromStream(dataReader.GetStream(0));
                     }
                 }
@@ -152,6 +151,7 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
 
         public void LoadFromStream(Stream arkivStream)
         {
+            Clear();
             // An empty archive adds no folders and skips the signature check.
             if (arkivStream.Length == 0)
             {
@@ -194,7 +194,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                 if (mysize > 0)
                 {
                     byte[] data = new byte[mysize];
-                    arkivStream.Read(data, 0, mysize);
+                    if (arkivStream.Read(data, 0, mysize) != mysize)
+                        throw new IOException(String.Format(ValdafenDelphiSysArkiv.Constants.SSkulleLaeseMenArkivStreamSizeErK, mysize, arkivStream.Length));
                     mypart.ObjektStream.Write(data, 0, mysize);
                 }
                 // Rewound so the folder's data is decoded from its first byte.

@@ -117,9 +117,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                                                    password: _password, isIntegrated: _integrated);
                     var forrstat = new ForretningsgangStatus(server: db.Server, database: db.Database, user: db.UserName, psw: db.Password);
                     forrstat.LoadById(forrStatId);
-                    // This overload builds a BririZaDatabase with no arguments, not from the
-                    // server and credentials given to the constructor.
-                    UpdateData(forretningsgangStatus: forrstat, data: data,reset:false);
+                    // The tenant row and definition are read from the same database as the record.
+                    UpdateData(db: db, forretningsgangStatus: forrstat, data: data, reset: false);
                     forrstat.Save();
                     infoMessages.AddSucces("Update fraflytningsguide", "", forrStatId);
                     // The success path returns here. The return at the end of the method is

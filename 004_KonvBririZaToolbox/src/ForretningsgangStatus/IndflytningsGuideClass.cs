@@ -401,12 +401,12 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
         }
 
         /// <summary>
-        /// Reads the first column of the first row. No row or a null gives 0, so callers' null
-        /// checks never see null.
+        /// Reads the first column of the first row. No row or a null gives null, which callers'
+        /// null checks see.
         /// </summary>
-        private int GetValueFromSql(string sql)
+        private int? GetValueFromSql(string sql)
         {
-            var lobedage = 0;
+            int? lobedage = null;
             var bririZaDatabase = new BririZaDatabase();
             using (var connection = bririZaDatabase.DbConnection)
             {
@@ -448,8 +448,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
             var pvFraflytperiode = brData.GetValue("IndflytAntalTerminer", "12");
             if (pvFraflytperiode == "pvIngen")
                 return loebeDage;
-            // The sources hold 0 rather than null when nothing is found, so a 0 here also falls
-            // through to the definition's own value below.
+            // A source that found nothing is null; a 0 here also falls through to the
+            // definition's own value below.
             if (pvFraflytperiode == "pvFraflytter" && fraflytterLobeDage != null )
                 loebeDage = Convert.ToInt32(fraflytterLobeDage);
             else if (pvFraflytperiode == "pvEjendom" && ejendomLobeDage != null)
@@ -484,7 +484,8 @@ namespace KonvBririZaToolbox.ForretningsgangStatus
                 var dateFunctions = new DateFunctions();
                 // The code's TagTekst holds the relative offset that DateFunctions applies to the
                 // date.
-                return dateFunctions.RelativeDate(dato, kodeLobeDage.TagTekst);
+                // A running-days value that is no known code leaves the date as it is.
+                return dateFunctions.RelativeDate(dato, kodeLobeDage?.TagTekst);
             }
             if(!string.IsNullOrEmpty(lobedageForEngangsPoster))
             {

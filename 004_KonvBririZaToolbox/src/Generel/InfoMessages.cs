@@ -7,17 +7,17 @@ namespace KonvBririZaToolbox.Generel
     {
         public void AddError(string title, string message, int messageint = -1)
         {
-            Add(new InfoMessage { InfoType = InfoMessageType.ImtError, Title = title, Message = message });
+            Add(new InfoMessage { InfoType = InfoMessageType.ImtError, Title = title, Message = message, MessageInt = messageint });
         }
 
         public void AddWarning(string title, string message, int messageint = -1)
         {
-            Add(new InfoMessage { InfoType = InfoMessageType.ImtWarning, Title = title, Message = message });
+            Add(new InfoMessage { InfoType = InfoMessageType.ImtWarning, Title = title, Message = message, MessageInt = messageint });
         }
 
         public void AddInformation(string title, string message, int messageint = -1)
         {
-            Add(new InfoMessage { InfoType = InfoMessageType.ImtInformation, Title = title, Message = message });
+            Add(new InfoMessage { InfoType = InfoMessageType.ImtInformation, Title = title, Message = message, MessageInt = messageint });
         }
 
         public void AddSucces(string title, string message, int messageint = -1)

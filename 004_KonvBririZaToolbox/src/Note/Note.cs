@@ -54,7 +54,7 @@ namespace KonvBririZaToolbox.Note
 
         private string GetMimeTypeFromFilename(string filnavn)
         {
-            var res = MimeMapping.GetMimeMapping(filnavn);
+            var res = filnavn == null ? null : MimeMapping.GetMimeMapping(filnavn);
             if (string.IsNullOrWhiteSpace(res))
             {
                 res = "text/richtext";

@@ -63,7 +63,8 @@ namespace KonvBririZaToolbox.Note
                                 var imageReader = sqlCmd.ExecuteReader();
                                 if (imageReader.Read() && !Convert.IsDBNull(imageReader["imagetext"]))
                                 {
-                                    File.WriteAllBytes(returnPath + imageReader.SafeGet<string>("filExt"), (byte[])imageReader["imagetext"]);
+                                    returnPath += imageReader.SafeGet<string>("filExt");
+                                    File.WriteAllBytes(returnPath, (byte[])imageReader["imagetext"]);
                                 }
                             }
                         }
@@ -75,7 +76,7 @@ namespace KonvBririZaToolbox.Note
                                 {
                                     if (File.Exists(henv))
                                     {
-                                        File.Copy(henv, returnPath);
+                                        File.Copy(henv, returnPath, true);
                                     }
                                     else
                                     {

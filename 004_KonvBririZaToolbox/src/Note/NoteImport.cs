@@ -52,7 +52,7 @@ namespace KonvBririZaToolbox.Note
             cmd.Parameters.Add(new SqlParameter { ParameterName = "@brugerinit", DbType = DbType.String, Value = note.BrugerInit ?? Convert.DBNull });
             cmd.Parameters.Add(new SqlParameter { ParameterName = "@notetype", DbType = DbType.Int32, Value = note.NoteType });
             cmd.Parameters.Add(new SqlParameter("@NoteRTF", SqlDbType.VarBinary));
-            cmd.Parameters["@NoteRTF"].Value = note.NoteRTF;
+            cmd.Parameters["@NoteRTF"].Value = note.NoteRTF ?? Convert.DBNull;
             cmd.Parameters.Add(new SqlParameter { ParameterName = "@NoteFoersteLinie", DbType = DbType.String, Value = note.NoteFoersteLinie ?? Convert.DBNull });
             cmd.Parameters.Add(new SqlParameter { ParameterName = "@OLEObjectJN", DbType = DbType.String, Value = note.OLEObjectJN ? "J" : "N" });
             cmd.Parameters.Add(new SqlParameter { ParameterName = "@Skrivebeskyttet", DbType = DbType.String, Value = note.Skrivebeskyttet ? "J" : "N" });

@@ -11,6 +11,10 @@ namespace KonvBririZaToolbox.Sikkerhed
 
         public Bruger(string server, string database, string user, string psw, bool integrated = false) : base(server, database, user, psw, integrated)
         {
+            if (!_storedProcedureExist)
+            {
+                EnsureStoredProcedureExists();
+            }
         }
 
         public Bruger(string connectionString) : base(connectionString)
@@ -23,7 +27,7 @@ namespace KonvBririZaToolbox.Sikkerhed
 
         private readonly string _createSpFindesBruger = @"
 CREATE PROCEDURE [dbo].[spValdafenKonvPrg_FindesBruger] 
-	@BrugerInit varchar(10),
+	@BrugerInit varchar(MAX),
 	@result bit OUTPUT
 AS
 BEGIN
