@@ -25,9 +25,9 @@ namespace ModuleCaller
 
             try
             {
-                // fromDate and toDate are formatted with the current culture and are not
-                // URL-encoded, so the query text depends on machine settings.
-                var uri = new Uri(Constants.WebsiteUrl + $@"/PluginLog/Get?customerNo={customerNo}&fromDate={fromDate}&toDate={toDate}");
+                // fromDate and toDate are sent in the sortable ISO 8601 form, whatever the
+                // machine's culture.
+                var uri = new Uri(Constants.WebsiteUrl + $@"/PluginLog/Get?customerNo={customerNo}&fromDate={fromDate:s}&toDate={toDate:s}");
                 HttpClient httpClient = HttpClientHelper.GetSecureHttpClient();
                 httpClient.DefaultRequestHeaders.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -64,14 +64,14 @@ namespace ModuleCaller
 
             try
             {
-                // The JSON is built by hand; quotes or backslashes in customerNo, info or subinfo
-                // will break the body. Only the report is URL-encoded.
+                // The JSON is built by hand; customerNo, info and subinfo are written as JSON
+                // strings. The report is URL-encoded.
                 var sb = new System.Text.StringBuilder();
                 sb.AppendLine("{");
-                sb.AppendLine($"  \"CustomerNo\": \"{customerNo}\",");
+                sb.AppendLine($"  \"CustomerNo\": {JsonConvert.ToString(customerNo)},");
                 sb.AppendLine($"  \"PluginType\": {pluginType},");
-                sb.AppendLine($"  \"Info\": \"{info}\",");
-                sb.AppendLine($"  \"SubInfo\": \"{subinfo}\",");
+                sb.AppendLine($"  \"Info\": {JsonConvert.ToString(info)},");
+                sb.AppendLine($"  \"SubInfo\": {JsonConvert.ToString(subinfo)},");
                 // The XML report is URL-encoded, so the server must decode it. For example, "<a
                 // b>" is sent as "%3ca+b%3e".
                 sb.AppendLine($"  \"Report\": \"{HttpUtility.UrlEncode(xmlReport)}\",");
@@ -109,7 +109,7 @@ namespace ModuleCaller
 
         /// <summary>
         /// A cut-down plugin log sending only type, message and version to the same endpoint as
-        /// LogPluginLog. Here the message is not encoded at all.
+        /// LogPluginLog. The message is written as a JSON string.
         /// </summary>
         public static ResultMessage SimplifiedPluginLog(string apiKey, string clientKey, string clientSecret, int pluginType, int reportVersion, string pluginMessage)
         {
@@ -121,7 +121,7 @@ namespace ModuleCaller
                 var sb = new System.Text.StringBuilder();
                 sb.AppendLine("{");
                 sb.AppendLine($"  \"PluginType\": {pluginType},");
-                sb.AppendLine($"  \"Info\": \"{pluginMessage}\",");
+                sb.AppendLine($"  \"Info\": {JsonConvert.ToString(pluginMessage)},");
                 sb.AppendLine($"  \"ReportVersion\": {reportVersion}");
                 sb.AppendLine("}");
 
@@ -385,9 +385,8 @@ namespace ModuleCaller
                 content.Headers.Add("api-key", apiKey);
                 content.Headers.Add("ClientKey", clientKey);
                 content.Headers.Add("ClientSecret", clientSecret);
-                // title and customerNo are not URL-encoded, so a title containing '&' or '#'
-                // changes the query.
-                var uri = new Uri(Constants.WebsiteUrl + @"/Sql/GetSql?title=" + title + @"&customerNo=" + customerNo);
+                // The title is URL-encoded, so a title containing '&' or '#' keeps the query.
+                var uri = new Uri(Constants.WebsiteUrl + @"/Sql/GetSql?title=" + Uri.EscapeDataString(title) + @"&customerNo=" + customerNo);
                 HttpClient httpClient = HttpClientHelper.GetSecureHttpClient();
                 httpClient.DefaultRequestHeaders.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -424,9 +423,9 @@ namespace ModuleCaller
 
             var sb = new System.Text.StringBuilder();
             sb.AppendLine("{");
-            sb.AppendLine($"  \"CustomerNo\": \"{customerNo}\",");
+            sb.AppendLine($"  \"CustomerNo\": {JsonConvert.ToString(customerNo)},");
             sb.AppendLine($"  \"ProgramCode\": {programCode},");
-            sb.AppendLine($"  \"UserId\": \"{user}\",");
+            sb.AppendLine($"  \"UserId\": {JsonConvert.ToString(user)},");
             // The "o" format gives a round-trip ISO 8601 timestamp, for example
             // 2020-01-02T03:04:05.0000000Z for a UTC value.
             sb.AppendLine($"  \"Date\": \"{date:o}\",");

@@ -52,7 +52,7 @@ namespace ForbrugsConnect.Tests
             {
                 domain.SetData("url", StandIn.ServicesUrl);
                 domain.DoCallBack(PluginLog);
-                Assert.Equal("True|1|<rapport a=\"1\"/>|3|False|True", (string)domain.GetData("svar"));
+                Assert.Equal("True|1|<rapport a=\"1\"/>|3|False|True|Fejl i \"C:\\import\"|SELECT * FROM ACRegnskabEjd WHERE RegnskabType IN (501, 502)", (string)domain.GetData("svar"));
             }
             finally
             {
@@ -61,18 +61,20 @@ namespace ForbrugsConnect.Tests
         }
 
         /// <summary>
-        /// Posts a plugin log and reads it back; the answers go back as "svar" of the domain.
+        /// Posts a plugin log and reads it back, and reads a SQL by a title with an ampersand; the
+        /// answers go back as "svar" of the domain.
         /// </summary>
         private static void PluginLog()
         {
             var domain = AppDomain.CurrentDomain;
             ModuleCaller.Constants.SetWebsiteUrl((string)domain.GetData("url"));
 
-            var logget = global::ModuleCaller.ModuleCaller.LogPluginLog("k", "c", "s", "1001", 3, "<rapport a=\"1\"/>", 2, "info", "sub");
+            var logget = global::ModuleCaller.ModuleCaller.LogPluginLog("k", "c", "s", "1001", 3, "<rapport a=\"1\"/>", 2, "Fejl i \"C:\\import\"", "sub");
             var laest = global::ModuleCaller.ModuleCaller.GetPluginLog("k", "c", "s", "1001", DateTime.Today.AddDays(-1), DateTime.Today);
 
             var log = laest.First();
-            domain.SetData("svar", string.Join("|", logget.Result, laest.Count, log.Report, log.PluginType, log.Valid, global::ModuleCaller.ModuleCaller.GetPluginLog("", "", "", "1001", DateTime.Today, DateTime.Today) == null));
+            domain.SetData("svar", string.Join("|", logget.Result, laest.Count, log.Report, log.PluginType, log.Valid, global::ModuleCaller.ModuleCaller.GetPluginLog("", "", "", "1001", DateTime.Today, DateTime.Today) == null, log.Info,
+                global::ModuleCaller.ModuleCaller.GetSqlInfo("k", "c", "s", "Varme & vand", "1001")?.Sql));
         }
 
         [Fact]
