@@ -131,10 +131,10 @@ namespace ForbrugsConnect
             e.DefaultDraw();
 
             var size = e.Appearance.CalcTextSize(e.Cache, str, e.Bounds.Width).ToSize();
-            // This centres the text horizontally relative to the bounds width. For example, bounds
+            // This centres the text horizontally within the bounds. For example, bounds at x 0 and
             // 900 wide and text 200 wide give x = 350. The y position sits padY pixels below the
             // top of the bounds.
-            int x = (e.Bounds.Width - size.Width) / 2;
+            int x = e.Bounds.X + (e.Bounds.Width - size.Width) / 2;
             int y = e.Bounds.Y + padY;
             var rect = new Rectangle(new Point(x, y), size);
 

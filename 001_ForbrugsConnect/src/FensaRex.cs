@@ -63,7 +63,7 @@ namespace ForbrugsConnect
                 }
                 else if (response.StatusCode == HttpStatusCode.NotFound)
                     Dialogs.ErrorBox(
-                        $"[GetDatabaseId] fejlede {response.Content} {response.ReasonPhrase}",
+                        $"[GetDatabaseId] fejlede {response.Content.ReadAsStringAsync().Result} {response.ReasonPhrase}",
                         "Fejl");
                 else if (response.StatusCode == HttpStatusCode.Unauthorized)
                     Dialogs.ErrorBox("[GetDatabaseId] Du er ikke autoriseret til at anvende dette plugin!",
@@ -109,7 +109,7 @@ namespace ForbrugsConnect
 
                     if (response.StatusCode == HttpStatusCode.NotFound)
                         Dialogs.ErrorBox(
-                            $"Genindlæsning fejlede {response.Content} {response.ReasonPhrase}",
+                            $"Genindlæsning fejlede {response.Content.ReadAsStringAsync().Result} {response.ReasonPhrase}",
                             "Fejl");
                     else if (response.StatusCode == HttpStatusCode.Unauthorized)
                         Dialogs.ErrorBox("Du er ikke autoriseret til at anvende dette plugin!", "Plugin Status");
@@ -153,7 +153,7 @@ namespace ForbrugsConnect
 
                     if (response.StatusCode == HttpStatusCode.NotFound)
                         Dialogs.ErrorBox(
-                            $"Omregning fejlede {response.Content} {response.ReasonPhrase}",
+                            $"Omregning fejlede {response.Content.ReadAsStringAsync().Result} {response.ReasonPhrase}",
                             "Fejl");
                     else if (response.StatusCode == HttpStatusCode.Unauthorized)
                         Dialogs.ErrorBox("Du er ikke autoriseret til at anvende dette plugin!", "Plugin Status");

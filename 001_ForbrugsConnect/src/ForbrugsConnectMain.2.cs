@@ -673,8 +673,8 @@ namespace ForbrugsConnect
                                     .ExecuteFensaRex(regnskab, fraDato, tilDato, forfaldsDato, false, true);
                             });
 
-                            // The wait form stays open until the finally; the result boxes below
-                            // appear with it still shown.
+                            // The wait form is closed before the result boxes below.
+                            CloseWaitForm();
                             RefreshRegnskaber(sender, e);
 
                             if (isFensaRexExecuteSucces)

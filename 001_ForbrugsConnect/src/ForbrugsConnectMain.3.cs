@@ -190,15 +190,14 @@ namespace ForbrugsConnect
       }
 
       // TryParse results are not checked. Text that fails to parse leaves DateTime.MinValue, which
-      // is earlier than RegnskabStart, so the range check below rejects a bad from date. A bad to
-      // date passes that check, because MinValue is never after RegnskabSlut.
+      // the range check below rejects: a bad from date is before RegnskabStart, a bad to date
+      // before the from date.
       DateTime.TryParse(txtPeriodeFra.EditValue.ToString(), out DateTime valgtFraDato);
       DateTime.TryParse(txtPeriodeTil.EditValue.ToString(), out DateTime valgtTilDato);
 
-      // The to date is checked only against the end of the accounting year. It is not compared
-      // with RegnskabStart or with the from date.
+      // The to date must lie between the from date and the end of the accounting year.
       if (valgtFraDato < regnskab.RegnskabStart || valgtFraDato > regnskab.RegnskabSlut ||
-          valgtTilDato > regnskab.RegnskabSlut)
+          valgtTilDato > regnskab.RegnskabSlut || valgtTilDato < valgtFraDato)
       {
         Dialogs.WarningBox(
           $"Den valgte periode skal være mellem {regnskab.RegnskabStart:d} - {regnskab.RegnskabSlut:d}", "Fejl");
@@ -433,9 +432,9 @@ namespace ForbrugsConnect
           BtnAfslutRegnskab.Enabled = true;
         }
 
-        // An empty but non-null identifier still reaches the Tag checks. Every Tag.ToString() call
-        // assumes a Tag is set on that group or button.
-        if (kendeTegn != null)
+        // Only a non-empty identifier reaches the Tag checks. Every Tag.ToString() call assumes a
+        // Tag is set on that group or button.
+        if (!String.IsNullOrWhiteSpace(kendeTegn))
         {
           ribbonPageGroupSynkronisering.Visible = ribbonPageGroupSynkronisering.Tag.ToString().Contains(kendeTegn);
           ribbonPageGroupKorrektion.Visible = ribbonPageGroupKorrektion.Tag.ToString().Contains(kendeTegn);
@@ -486,9 +485,6 @@ namespace ForbrugsConnect
         catch (Exception exception)
         {
           Dialogs.ErrorBox(exception.Message, "Fejl");
-          // Rethrows after showing the error, so the exception also propagates out of the ribbon
-          // event.
-          throw;
         }
       }
       else

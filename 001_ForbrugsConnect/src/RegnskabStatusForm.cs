@@ -616,10 +616,9 @@ namespace ForbrugsConnect
             if (leverandoerNavn.ToUpper().Equals("_TECHEM")) leverandoerNavn = string.Empty;
 
             int opsaetningNr;
-            // This match is case-sensitive, unlike the one in IsStartPosOgAntalFelterValid, so a
-            // prefixed name in any other casing gives setup number 0 in the messages. The keys
-            // below still use the name as given.
-            switch (leverandoerNavn)
+            // The match ignores case, as in IsStartPosOgAntalFelterValid. The keys below still use
+            // the name as given.
+            switch (leverandoerNavn.ToUpper())
             {
                 case "":
                     opsaetningNr = 22;
@@ -636,7 +635,7 @@ namespace ForbrugsConnect
                 case "_SINERGI":
                     opsaetningNr = 19;
                     break;
-                case "_SelvopsatLev":
+                case "_SELVOPSATLEV":
                     opsaetningNr = 28;
                     break;
                 default:
