@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using ForbrugsConnectDAL;
 using ForbrugsConnectDAL.Model;
@@ -71,7 +69,7 @@ namespace ForbrugsConnect.Tests
             Assert.Equal("Vand", settings.RegnskabTyper[1].RegnskabTypeTekst);
 
             // A database that can't be reached.
-            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(StandIn.Root, "stubs", "SqlServer", "dbid.sh")}\" Lukket 1") { UseShellExecute = false }).WaitForExit();
+            StandIn.PegDbId("Lukket", 1);
             Assert.ThrowsAny<Exception>(() => new SystemSettingsLoader("Lukket", "ForbrugsConnect").Save(settings));
         }
 

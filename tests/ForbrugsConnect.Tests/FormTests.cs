@@ -497,8 +497,6 @@ namespace ForbrugsConnect.Tests
             PaaUi(main, () => ribbon.SelectedPage = ProgramTests.Felt<RibbonPage>(main, "ribbonPageRegnskabStatus"));
             var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
             var raekke = ProgramTests.Vent(main, () => Enumerable.Range(0, status.RowCount).FirstOrDefault(h => ((RegnskabStatusModel)status.GetRow(h)).AcRegnskabEjdId == regnskab), h => ((RegnskabStatusModel)status.GetRow(h))?.AcRegnskabEjdId == regnskab);
-            // Times in 24-hour form: midnight is 00.
-            Assert.Equal("20-01-2026 00:00:00", ProgramTests.PaaUi(main, () => status.GetRowCellDisplayText(raekke, "SendtDato")));
             PaaUi(main, () => status.FocusedRowHandle = raekke);
             DobbeltKlik(main, status);
             handling(Vindue<RegnskabStatusForm>());
@@ -511,6 +509,9 @@ namespace ForbrugsConnect.Tests
             var main = ProgramTests.Main();
             MedRegnskabStatus(main, form =>
             {
+                // The page shows times in 24-hour form: midnight is 00.
+                var status = ProgramTests.Felt<GridView>(main, "gridViewRegnskabStatus");
+                Assert.Equal("20-01-2026 00:00:00", ProgramTests.PaaUi(main, () => status.GetRowCellDisplayText(status.FocusedRowHandle, "SendtDato")));
                 // A chosen settlement date stays when the field is clicked again.
                 var modtaget = Felt<DateEdit>(form, "dtAfregningModtaget");
                 PaaUi(main, () =>

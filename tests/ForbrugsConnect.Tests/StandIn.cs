@@ -44,7 +44,15 @@ namespace ForbrugsConnect.Tests
             xml.Save(config);
             // The BririZa toolbox's own default dbid (Drift), which the move-in guide opens, too.
             foreach (var dbid in new[] { DbId, "Drift" })
-                Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {dbid} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
+                PegDbId(dbid, port);
+        }
+
+        /// <summary>
+        /// Points a dbid at a port on this machine with the stand-in's own script.
+        /// </summary>
+        public static void PegDbId(string dbid, int port)
+        {
+            Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "stubs", "SqlServer", "dbid.sh")}\" {dbid} {port} {ServicesUrl}") { UseShellExecute = false }).WaitForExit();
         }
 
         /// <summary>
